@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ChatAPIManager : MonoBehaviour
+{
+    private void Start()
+    {
+        
+    }
+}
