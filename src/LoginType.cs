@@ -1,0 +1,6 @@
+public enum LoginType
+{
+    FaceBook,
+    google,
+    twitter
+}

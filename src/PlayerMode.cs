@@ -1,0 +1,7 @@
+public enum PlayerMode
+{
+    Manual,
+    ManualAI,
+    AI,
+    Lisener
+}

@@ -1,0 +1,11 @@
+/*
+ * Host scene builder (stand-in for the scene file Login.unity).
+ */
+using UnityEngine;
+
+public static class LoginScene
+{
+    public static void Build()
+    {
+    }
+}

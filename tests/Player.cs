@@ -1,0 +1,73 @@
+/*
+ * Test helper: one player of the game in this process, with its own backend stand-in on free
+ * loopback ports and its own prefs file, driven by the host's typed commands.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using GameSparksServer;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Player : IDisposable
+{
+    public readonly BackendServer Server;
+    public readonly string Prefs = Path.Combine(Path.GetTempPath(), "hokm-test-" + Guid.NewGuid().ToString("N") + ".json");
+
+    public Player(string scene = "Splash", BackendServer server = null)
+    {
+        if (server == null)
+        {
+            Environment.SetEnvironmentVariable("HOKM_GS", "127.0.0.1:" + FreePort());
+            Environment.SetEnvironmentVariable("HOKM_WEB", "http://127.0.0.1:" + FreePort());
+            server = new BackendServer(Environment.GetEnvironmentVariable("HOKM_GS"), Environment.GetEnvironmentVariable("HOKM_WEB"));
+            server.Start();
+        }
+        Server = server;
+        Environment.SetEnvironmentVariable("HOKM_PREFS", Prefs);
+        Engine.LogSink = null;
+        Host.RealSecondsPerGameSecond = 0;
+        Host.Start(scene);
+    }
+
+    static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    public string Do(params string[] commands)
+    {
+        return string.Concat(commands.Select(Host.Command));
+    }
+
+    public string Show(string name = "") { return Host.Show(name); }
+
+    /// <summary>Lets game time pass until the condition holds; false when it never did.</summary>
+    public bool WaitFor(Func<bool> condition, float seconds = 30f)
+    {
+        float until = Time.time + seconds;
+        while (!condition())
+        {
+            if (Time.time >= until) return false;
+            Host.Frame();
+        }
+        return true;
+    }
+
+    public bool Logged(string text) { lock (Engine.Log) return Engine.Log.Any(l => l.Contains(text)); }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        Server.Dispose();
+        File.Delete(Prefs);
+    }
+}
