@@ -3,9 +3,14 @@
  */
 using UnityEngine;
 
-public static class MenuScene
+public static partial class MenuScene
 {
     public static void Build()
     {
+        GameObject canvas = Host.Make("Menu canvas", (Transform)null, typeof(Canvas));
+        AddPlayButtons(canvas);
     }
+
+    /// <summary>MultiPlayerHandelar and its play buttons (written with the Game scene).</summary>
+    static partial void AddPlayButtons(GameObject canvas);
 }
