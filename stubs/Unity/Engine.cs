@@ -283,6 +283,10 @@ namespace UnityEngine
             GUILayout.Reset();
             SceneManagement.SceneManager.Reset();
             lock (Log) Log.Clear();
+            // A fresh player is a fresh process: the scripts' static events and listeners start empty.
+            foreach (Type type in typeof(Engine).Assembly.GetTypes().Where(t => t.Namespace == null || !t.Namespace.StartsWith("UnityEngine") && !t.Namespace.StartsWith("DG")))
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly && !f.IsLiteral && !type.ContainsGenericParameters) f.SetValue(null, null);
         }
 
         /// <summary>Marks a template as an asset (a prefab): out of the scene, never started, only copied.</summary>
