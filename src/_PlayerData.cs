@@ -20,6 +20,7 @@ public class _PlayerData : MonoBehaviour
         }
         else if (instance != this)
         {
+            instance.getPlayerData();
             Destroy(gameObject);
         }
     }
