@@ -165,7 +165,8 @@ namespace UnityEngine
                     if (operation != null) { operation.progress = 1f; operation.isDone = true; }
                 }
             }
-            while (posted.TryDequeue(out Action action)) Catch(action);
+            // Only what was posted before this frame: an action that posts again runs next frame.
+            for (int n = posted.Count; n > 0 && posted.TryDequeue(out Action action); n--) Catch(action);
             foreach (var timer in timers.Where(t => t.time <= Time.time).ToList())
             {
                 timers.Remove(timer);
