@@ -689,8 +689,8 @@ public class PlayerManager : MonoBehaviour
                         else
                         {
                             gameManager.setFloorCards(playerLocalID, myCardsAvalebleAsFloorPeperAI[j].cardID);
-                            Destroy(myCardsUI[0]);
-                            myCardsUI.Remove(myCardsUI[0]);
+                            Destroy(myCardsUI[myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j])]);
+                            myCardsUI.RemoveAt(myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j]));
                         }
                         if (!isOtherPlayer)
                         {
@@ -736,8 +736,8 @@ public class PlayerManager : MonoBehaviour
                         else
                         {
                             gameManager.setFloorCards(playerLocalID, myCardsAvalebleAsFloorPeperAI[j].cardID);
-                            Destroy(myCardsUI[0]);
-                            myCardsUI.Remove(myCardsUI[0]);
+                            Destroy(myCardsUI[myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j])]);
+                            myCardsUI.RemoveAt(myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j]));
                         }
                         if (!isOtherPlayer)
                         {
@@ -787,8 +787,8 @@ public class PlayerManager : MonoBehaviour
                         {
                             print("Done setPaper: in offline");
                             gameManager.setFloorCards(playerLocalID, myCardsAvalebleAsFloorPeperAI[j].cardID);
-                            Destroy(myCardsUI[0]);
-                            myCardsUI.Remove(myCardsUI[0]);
+                            Destroy(myCardsUI[myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j])]);
+                            myCardsUI.RemoveAt(myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j]));
                         }
                         if (!isOtherPlayer)
                         {
@@ -834,8 +834,8 @@ public class PlayerManager : MonoBehaviour
                         else
                         {
                             gameManager.setFloorCards(playerLocalID, myCardsAvalebleAsFloorPeperAI[j].cardID);
-                            Destroy(myCardsUI[0]);
-                            myCardsUI.Remove(myCardsUI[0]);
+                            Destroy(myCardsUI[myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j])]);
+                            myCardsUI.RemoveAt(myCards.IndexOf(myCardsAvalebleAsFloorPeperAI[j]));
                         }
                         if (!isOtherPlayer)
                         {
