@@ -20,36 +20,14 @@ public class GameTests
     static IEnumerable<string> Playable() { return Me.myCardsUI.Select(c => c.GetComponent<DragCards>()).Where(c => c.isRedy).Select(c => c.cardID).OrderBy(id => id); }
     static IEnumerable<string> Shown() { return GameObject.Find("player (0)CardesParent").GetComponentsInChildren<DragCards>().Select(c => c.cardID).OrderBy(id => id); }
 
-    /// <summary>
-    /// Menu → offline game in the room named, until player 0 is asked for the first bid (nothing
-    /// else runs then). STOP-GAP until the lead switches this to the Login screen: a GameSparks
-    /// object put in place as Login keeps it, and an account registered from test code, so that
-    /// the Game's requests (AccountDetailsRequest, loadPlayerData) are answered.
-    /// </summary>
+    /// <summary>Login → Menu → offline game in the room named, until player 0 is asked for the first bid.</summary>
     static Player Offline(string room)
     {
-        Player p = new Player("Menu");
+        Player p = Player.Registered("Tester");
         UnityEngine.Random.InitState(6);
-        new GameObject("GameSparks", typeof(GameSparksManager), typeof(GameSparksUnity));
-        RealTime(() => GS.Available);
-        bool registered = false;
-        new RegistrationRequest().SetUserName("tester").SetPassword("secret").SetDisplayName("Tester").Send(r => registered = !r.HasErrors);
-        RealTime(() => registered);
         p.Do("click Offline " + room);
         Assert.True(p.WaitFor(() => GameObject.Find("Bid 2") != null));
         return p;
-    }
-
-    /// <summary>Frames in real time, for what the backend and the web answer.</summary>
-    static void RealTime(Func<bool> condition)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!condition())
-        {
-            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "no answer");
-            Host.Frame();
-            Thread.Sleep(1);
-        }
     }
 
     [Fact]
@@ -131,7 +109,7 @@ public class GameTests
             Assert.NotEqual("", Text("player (1)Name"));
             Assert.NotEqual(Text("player (1)Name"), Text("player (2)Name"));
             Image[] avatars = { GameObject.Find("player (1)Image").GetComponent<Image>(), GameObject.Find("player (2)Image").GetComponent<Image>() };
-            RealTime(() => avatars.All(a => a.sprite.texture != null));
+            p.WaitFor(() => avatars.All(a => a.sprite.texture != null));
 
             p.Do("net off", "wait 29");
             Assert.Equal("Game", Engine.ActiveScene);

@@ -17,17 +17,9 @@ public class LoginTests
         return GameObject.Find("Notification text")?.GetComponent<Text>().text;
     }
 
-    /// <summary>Frames until the condition holds, for up to 10 real seconds (backend replies take real time).</summary>
-    static bool Until(Player p, Func<bool> condition)
-    {
-        DateTime end = DateTime.UtcNow.AddSeconds(10);
-        while (!p.WaitFor(condition, Host.FrameTime)) if (DateTime.UtcNow > end) return false;
-        return true;
-    }
+    static void Connected(Player p) { Assert.True(p.WaitFor(() => p.Logged("GameSparks Connected..."))); }
 
-    static void Connected(Player p) { Assert.True(Until(p, () => p.Logged("GameSparks Connected..."))); }
-
-    static bool InMenu(Player p) { return Until(p, () => Engine.ActiveScene == "Menu"); }
+    static bool InMenu(Player p) { return p.WaitFor(() => Engine.ActiveScene == "Menu"); }
 
     [Fact]
     public void LoginScreenConnectsShowsLogoAndWatchesTheInternet()
@@ -73,7 +65,7 @@ public class LoginTests
             p.Do(Register("ali", "123456"));
             Assert.NotNull(GameObject.Find("Waiting panel"));
             float progress = 0;
-            Assert.True(Until(p, () =>
+            Assert.True(p.WaitFor(() =>
             {
                 progress = Math.Max(progress, GameObject.Find("Loading slider")?.GetComponent<Slider>().value ?? 0);
                 return Engine.ActiveScene == "Menu";
@@ -96,10 +88,10 @@ public class LoginTests
             Host.Start("Login");
             Connected(p);
             p.Do(Register("ali", "654321"));
-            Assert.True(Until(p, () => Notice(p) == "خطء في التسجيل \n برجائ اعادة المحاولة"));
+            Assert.True(p.WaitFor(() => Notice(p) == "خطء في التسجيل \n برجائ اعادة المحاولة"));
             Assert.Null(GameObject.Find("Waiting panel"));
             p.Do("type User name ali", "type Password 654321", "click Log in");
-            Assert.True(Until(p, () => Notice(p) == "خطء في اسم المستخدم او كلمة المرور"));
+            Assert.True(p.WaitFor(() => Notice(p) == "خطء في اسم المستخدم او كلمة المرور"));
             Assert.Null(GameObject.Find("Waiting panel"));
             p.Do("type Password 123456", "click Log in");
             Assert.True(InMenu(p));

@@ -1,5 +1,5 @@
 /*
- * Test helpers for the Menu: a logged-in player at the Menu, and a second player as a raw TCP
+ * Test helpers for the Menu: reading its texts, and a second player as a raw TCP
  * client of the backend stand-in (the GameSparks client is one static connection per process).
  */
 using System;
@@ -21,32 +21,6 @@ using Xunit;
 
 public static class MenuPlayer
 {
-    /// <summary>
-    /// TEMPORARY, until the Login scene is merged (lead: switch this to registering through the Login
-    /// screen with typed commands). Starts the player at "Menu", whose GameSparks object connects,
-    /// registers the account with a one-off RegistrationRequest from test code, then loads the Menu
-    /// again as Login would, and waits for the profile.
-    /// </summary>
-    public static Player Start(string name = "Menu player", int coins = 1000)
-    {
-        Player player = new Player("Menu");
-        player.Server.StartingCoins = coins;
-        Assert.True(player.Until(() => GS.Available));
-        bool registered = false;
-        new RegistrationRequest().SetUserName(name).SetPassword("secret").SetDisplayName(name).Send(r => registered = !r.HasErrors);
-        Assert.True(player.Until(() => registered));
-        SceneManager.LoadScene("Menu");
-        Assert.True(player.Until(() => Text("Name A") == name && Text("Stars A") == "0"));
-        return player;
-    }
-
-    /// <summary>Steps frames until the condition holds, for up to 20 real seconds (replies travel in real time, frames run unpaced).</summary>
-    public static bool Until(this Player player, Func<bool> condition)
-    {
-        Stopwatch clock = Stopwatch.StartNew();
-        return player.WaitFor(() => condition() || clock.Elapsed.TotalSeconds > 20, float.MaxValue) && condition();
-    }
-
     public static string Text(string name) { return GameObject.Find(name)?.GetComponent<Text>().text; }
 
     /// <summary>The non-empty enabled texts of an active object and its children, joined by spaces.</summary>

@@ -20,7 +20,7 @@ public class MenuTests
     [Fact]
     public void ProfileShowsTheAccount()
     {
-        using (Player p = MenuPlayer.Start("Dana", coins: 1234))
+        using (Player p = Player.Registered("Dana", coins: 1234))
         {
             p.Do("click Profile button");
             string[] shown = { "Name A", "Coins A", "Stars A", "Name B", "Coins B", "Stars B", "Level", "Experience", "Wins", "Losses", "Plays" };
@@ -34,23 +34,23 @@ public class MenuTests
     [InlineData("Sound", 300, 1200)]
     public void StoreBuysWithEnoughCoinsSelectsOwnedAndRefusesTooFew(string kind, int price, int tooDear)
     {
-        using (Player p = MenuPlayer.Start())
+        using (Player p = Player.Registered("Sami"))
         {
             p.Do("click Store button");
-            Assert.True(p.Until(() => Texts(kind + " 0") == "In use" && Texts(kind + " 1") == price.ToString()));
+            Assert.True(p.WaitFor(() => Texts(kind + " 0") == "In use" && Texts(kind + " 1") == price.ToString()));
 
             p.Do("click " + kind + " 1");
-            Assert.True(p.Until(() => Texts(kind + " 1") == "In use" && Text("Coins A") == (1000 - price).ToString() && !Shown("Waiting panel")));
+            Assert.True(p.WaitFor(() => Texts(kind + " 1") == "In use" && Text("Coins A") == (1000 - price).ToString() && !Shown("Waiting panel")));
             Assert.Equal("Use", Texts(kind + " 0"));
 
             p.Do("click " + kind + " 0");
-            Assert.True(p.Until(() => Texts(kind + " 0") == "In use" && Texts(kind + " 1") == "Use"));
+            Assert.True(p.WaitFor(() => Texts(kind + " 0") == "In use" && Texts(kind + " 1") == "Use"));
             p.Do("click " + kind + " 1");
-            Assert.True(p.Until(() => Texts(kind + " 1") == "In use" && !Shown("Waiting panel")));
+            Assert.True(p.WaitFor(() => Texts(kind + " 1") == "In use" && !Shown("Waiting panel")));
             Assert.Equal((1000 - price).ToString(), Text("Coins A"));
 
             p.Do("click " + kind + " 2");
-            Assert.True(p.Until(() => Text("Note text") == "لا توجد عملات"));
+            Assert.True(p.WaitFor(() => Text("Note text") == "لا توجد عملات"));
             p.Do("wait 2.1");
             Assert.False(Shown("Note panel"));
             Assert.Equal(tooDear.ToString(), Texts(kind + " 2"));
@@ -61,10 +61,10 @@ public class MenuTests
     [Fact]
     public void CoinPackUnpaidShowsTheFailureAndOnlyAPaidStorePays()
     {
-        using (Player p = MenuPlayer.Start())
+        using (Player p = Player.Registered("Sami"))
         {
             p.Do("click Store button", "click Coins 500");
-            Assert.True(p.Until(() => Text("Note text") == "فشل في شراء الاموال"));
+            Assert.True(p.WaitFor(() => Text("Note text") == "فشل في شراء الاموال"));
             p.Do("wait 2.1");
             Assert.False(Shown("Note panel"));
             Assert.Equal("1000", Text("Coins A"));
@@ -74,7 +74,7 @@ public class MenuTests
             try
             {
                 p.Do("click Coins 1000");
-                Assert.True(p.Until(() => Text("Coins A") == "2000"));
+                Assert.True(p.WaitFor(() => Text("Coins A") == "2000"));
             }
             finally
             {
@@ -86,7 +86,7 @@ public class MenuTests
     [Fact]
     public void LeaderboardsListRankNameAndPointsInOrderAndReloadReplacesRows()
     {
-        using (Player p = MenuPlayer.Start())
+        using (Player p = Player.Registered("Sami"))
         using (RawClient ali = new RawClient("Ali"), badr = new RawClient("Badr"))
         {
             ali.Request("LogEventRequest", ("eventKey", "WP"), ("Point", 30));
@@ -96,27 +96,27 @@ public class MenuTests
             ali.Request("LogEventRequest", ("eventKey", "GP"), ("Point", 9));
 
             p.Do("click Achievements button", "click Weekly tab");
-            Assert.True(p.Until(() => Rows("Weekly list") == "1 Badr 50 | 2 Ali 30"));
+            Assert.True(p.WaitFor(() => Rows("Weekly list") == "1 Badr 50 | 2 Ali 30"));
             ali.Request("LogEventRequest", ("eventKey", "WP"), ("Point", 40));
             p.Do("click Weekly tab");
-            Assert.True(p.Until(() => Rows("Weekly list") == "1 Ali 70 | 2 Badr 50"));
+            Assert.True(p.WaitFor(() => Rows("Weekly list") == "1 Ali 70 | 2 Badr 50"));
             p.Do("click Monthly tab");
-            Assert.True(p.Until(() => Rows("Monthly list") == "1 Ali 20"));
+            Assert.True(p.WaitFor(() => Rows("Monthly list") == "1 Ali 20"));
             p.Do("click Gifts tab");
-            Assert.True(p.Until(() => Rows("Gifts list") == "1 Ali 9 | 2 Badr 5"));
+            Assert.True(p.WaitFor(() => Rows("Gifts list") == "1 Ali 9 | 2 Badr 5"));
         }
     }
 
     [Fact]
     public void FriendsShowGreenOnlineAndRedOffline()
     {
-        using (Player p = MenuPlayer.Start())
+        using (Player p = Player.Registered("Sami"))
         {
             new RawClient("Away").Dispose();
             using (new RawClient("Here"))
             {
                 p.Do("click Achievements button", "click Friends tab");
-                Assert.True(p.Until(() => Rows("Friends list") == "Away | Here"));
+                Assert.True(p.WaitFor(() => Rows("Friends list") == "Away | Here"));
                 Color[] online = GameObject.Find("Friends list").GetComponentsInChildren<SetAchievmentModelData>().Select(f => f.online.color).ToArray();
                 Assert.Equal(new[] { Color.red, Color.green }, online);
             }
@@ -126,21 +126,21 @@ public class MenuTests
     [Fact]
     public void ChatReachesTheOtherPlayerWithSenderAndTimeAndSkipsEmptyMessages()
     {
-        using (Player p = MenuPlayer.Start("Menu player"))
+        using (Player p = Player.Registered("Sami"))
         using (RawClient friend = new RawClient("Friend"))
         {
             friend.Request("SendTeamChatMessageRequest", ("message", "-hi"), ("teamId", "123"), ("teamType", "Chat"));
-            Assert.True(p.Until(() => Shown("Chat notification")));
+            Assert.True(p.WaitFor(() => Shown("Chat notification")));
             p.Do("click Chat button");
             Assert.False(Shown("Chat notification"));
             Assert.Matches(new Regex(@"^Friend hi \d+ : \d+$"), Rows("Chat list"));
 
             p.Do("type Chat input hello", "click Send");
-            Assert.True(p.Until(() => friend.Chat("message").Count == 2 && GameObject.Find("Chat input").GetComponent<InputField>().text == ""));
+            Assert.True(p.WaitFor(() => friend.Chat("message").Count == 2 && GameObject.Find("Chat input").GetComponent<InputField>().text == ""));
             p.Do("click Send", "type Chat input again", "click Send");
-            Assert.True(p.Until(() => friend.Chat("message").Count == 3 && Rows("Chat list").Split(" | ").Length == 3));
+            Assert.True(p.WaitFor(() => friend.Chat("message").Count == 3 && Rows("Chat list").Split(" | ").Length == 3));
             Assert.Equal(new[] { "-hi", "-hello", "-again" }, friend.Chat("message"));
-            Assert.Equal(new[] { "Friend", "Menu player", "Menu player" }, friend.Chat("who"));
+            Assert.Equal(new[] { "Friend", "Sami", "Sami" }, friend.Chat("who"));
             Assert.False(Shown("Chat notification"));
         }
     }
@@ -181,12 +181,12 @@ public class MenuTests
         {
             p.Server.AppStatus = "0";
             p.Do("wait 0.2", "click Store icon");
-            Assert.True(p.Until(() => { lock (Engine.Log) return Engine.Log.Contains("0"); }));
+            Assert.True(p.WaitFor(() => { lock (Engine.Log) return Engine.Log.Contains("0"); }));
             Assert.Null(GameObject.FindGameObjectWithTag("CoincStore"));
 
             p.Server.AppStatus = "1";
             p.Do("click Store icon", "click Store icon");
-            Assert.True(p.Until(() => !Shown("Store icon")));
+            Assert.True(p.WaitFor(() => !Shown("Store icon")));
             p.Do("wait 0.5");
             Assert.Single(GameObject.FindGameObjectsWithTag("CoincStore"));
             p.Do("click Coins-panel exit");

@@ -3,6 +3,7 @@
  * loopback ports and its own prefs file, driven by the host's typed commands.
  */
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -50,16 +51,31 @@ public sealed class Player : IDisposable
 
     public string Show(string name = "") { return Host.Show(name); }
 
-    /// <summary>Lets game time pass until the condition holds; false when it never did.</summary>
+    /// <summary>
+    /// Lets game time pass until the condition holds; false when it never did within the game
+    /// seconds given and 10 real seconds (frames run unpaced, backend replies take real time).
+    /// </summary>
     public bool WaitFor(Func<bool> condition, float seconds = 30f)
     {
         float until = Time.time + seconds;
+        Stopwatch clock = Stopwatch.StartNew();
         while (!condition())
         {
-            if (Time.time >= until) return false;
+            if (Time.time >= until && clock.Elapsed.TotalSeconds >= 10) return false;
             Host.Frame();
         }
         return true;
+    }
+
+    /// <summary>A new account registered through the Login screen, landing in the Menu with its profile.</summary>
+    public static Player Registered(string name, int coins = 1000)
+    {
+        Player p = new Player("Login");
+        p.Server.StartingCoins = coins;
+        Assert.True(p.WaitFor(() => p.Logged("GameSparks Connected...")));
+        p.Do("type Display name " + name, "type Register user name " + name, "type Register password secret", "type Register password again secret", "click Register");
+        Assert.True(p.WaitFor(() => Engine.ActiveScene == "Menu" && MenuPlayer.Text("Name A") == name && MenuPlayer.Text("Stars A") != ""));
+        return p;
     }
 
     public bool Logged(string text) { lock (Engine.Log) return Engine.Log.Any(l => l.Contains(text)); }
