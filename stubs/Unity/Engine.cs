@@ -145,6 +145,15 @@ namespace UnityEngine
             });
         }
 
+        /// <summary>Destroyed this frame (as a duplicate singleton in Awake): it never starts.</summary>
+        static bool Doomed(Component c)
+        {
+            if (destroyQueue.Contains(c)) return true;
+            for (Transform t = c.transform; t != null; t = t.parent)
+                if (destroyQueue.Contains(t.gameObject)) return true;
+            return false;
+        }
+
         static bool Live(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.isAsset; }
 
         /// <summary>One frame of deltaTime seconds.</summary>
@@ -176,7 +185,7 @@ namespace UnityEngine
             List<MonoBehaviour> live = objects.Where(o => o.activeInHierarchy && !o.isAsset)
                 .SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour mb in live)
-                if (!mb.started && mb.awake && Live(mb)) { mb.started = true; Send(mb, "Start"); }
+                if (!mb.started && mb.awake && Live(mb) && !Doomed(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (MonoBehaviour mb in live) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
             foreach (MonoBehaviour mb in live) if (mb.started && Live(mb)) Send(mb, "Update");
             foreach (Coroutine co in coroutines.ToList())
