@@ -1,7 +1,8 @@
 /*
  * Stand-in for Facebook's Unity SDK (Facebook.Unity), not the SDK itself. The account that signs
- * in is HOKM_FB_USER ("id:name", default "1001:Facebook Player"; empty: the user cancels). Its
- * access token carries that id and name for the GameSparks stand-in. App links come from this
+ * in on the device is HOKM_FB_USER ("id:name", default "1001:Facebook Player"; empty: none, so
+ * logging in is cancelled and refreshing fails). Its access token carries that id and name for the
+ * GameSparks stand-in; refreshing the current token gives that account's token. App links come from this
  * stand-in's state (the game was not opened from a link). Canvas.Pay is billing: it always answers
  * unpaid. Results reach their callbacks on the engine's main loop, later.
  */
@@ -70,43 +71,37 @@ namespace Facebook.Unity
 
         public static void ActivateApp() { }
 
-        public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
+        /// <summary>The token of the account signed in on the device (HOKM_FB_USER); null when there is none.</summary>
+        static AccessToken SignedIn()
         {
-            string user = Environment.GetEnvironmentVariable("HOKM_FB_USER") ?? "1001:Facebook Player";
-            string[] parts = user.Split(new[] { ':' }, 2);
-            if (user == "" || !IsInitialized)
-            {
-                AccessToken.CurrentAccessToken = null;
-                Answer(callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" });
-                return;
-            }
-            AccessToken.CurrentAccessToken = new AccessToken(parts[0], parts.Length > 1 ? parts[1] : parts[0]);
-            Answer(callback, new Result
-            {
-                AccessToken = AccessToken.CurrentAccessToken,
-                RawResult = "{\"user_id\":\"" + parts[0] + "\",\"granted_permissions\":\"" + string.Join(",", permissions) + "\"}"
-            });
+            string[] parts = (Environment.GetEnvironmentVariable("HOKM_FB_USER") ?? "1001:Facebook Player").Split(new[] { ':' }, 2);
+            return parts[0] == "" ? null : new AccessToken(parts[0], parts.Length > 1 ? parts[1] : parts[0]);
         }
 
-        public static void GetAppLink(FacebookDelegate<IAppLinkResult> callback)
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            Answer(callback, new Result { Url = "", RawResult = "{\"url\":\"\",\"did_complete\":true}" });
+            AccessToken token = AccessToken.CurrentAccessToken = IsInitialized ? SignedIn() : null;
+            Answer(callback, token == null
+                ? new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" }
+                : new Result { AccessToken = token, RawResult = "{\"user_id\":\"" + token.UserId + "\",\"granted_permissions\":\"" + string.Join(",", permissions) + "\"}" });
         }
+
+        /// <summary>The app was not opened from a link: the answer carries no url.</summary>
+        static Result NoAppLink() { return new Result { Url = "", RawResult = "{\"url\":\"\",\"did_complete\":true}" }; }
+
+        public static void GetAppLink(FacebookDelegate<IAppLinkResult> callback) { Answer(callback, NoAppLink()); }
 
         public static class Mobile
         {
             public static void RefreshCurrentAccessToken(FacebookDelegate<IAccessTokenRefreshResult> callback)
             {
-                AccessToken token = AccessToken.CurrentAccessToken;
+                AccessToken token = AccessToken.CurrentAccessToken = SignedIn();
                 Answer(callback, token == null
-                    ? new Result { Error = "No access token: the user is not logged in" }
+                    ? new Result { Error = "No access token: no Facebook account is signed in" }
                     : new Result { AccessToken = token, RawResult = "{\"access_token\":\"" + token.TokenString + "\",\"user_id\":\"" + token.UserId + "\"}" });
             }
 
-            public static void FetchDeferredAppLinkData(FacebookDelegate<IAppLinkResult> callback)
-            {
-                Answer(callback, new Result { Url = "", RawResult = "{\"url\":\"\",\"did_complete\":true}" });
-            }
+            public static void FetchDeferredAppLinkData(FacebookDelegate<IAppLinkResult> callback) { Answer(callback, NoAppLink()); }
         }
 
         public static class Canvas
@@ -118,7 +113,7 @@ namespace Facebook.Unity
                 Answer(callback, new Result
                 {
                     Error = "Payment not completed: unpaid",
-                    RawResult = "{\"product\":\"" + product + "\",\"quantity\":" + quantity + ",\"status\":\"unpaid\"}"
+                    RawResult = "{\"product\":" + System.Text.Json.JsonSerializer.Serialize(product) + ",\"quantity\":" + quantity + ",\"status\":\"unpaid\"}"
                 });
             }
         }
@@ -138,7 +133,7 @@ namespace Facebook.Unity.Example
         {
             GUILayout.BeginVertical();
             GetGui();
-            GUILayout.Label(LastResponse);
+            if (LastResponse != "") GUILayout.Label(LastResponse);
             GUILayout.EndVertical();
         }
 
