@@ -46,8 +46,10 @@ public static class LibraryExample
     /// <summary>Job 18: a throwaway player sends custom events and reads the leaderboards they feed.</summary>
     public static void Requests()
     {
+        bool? available = null;
+        GS.GameSparksAvailable += up => available = up;
         new GameObject("GameSparks", typeof(DefaultPlatform));
-        if (!Until(() => GS.Available))
+        if (!Until(() => available != null) || available == false)
         {
             Debug.Log("No backend at HOKM_GS (start one with --server)");
             return;
