@@ -10,7 +10,6 @@ using System.Linq;
 using GameSparks.Api.Requests;
 using GameSparks.Api.Responses;
 using GameSparks.Core;
-using GameSparks.Platforms;
 using GameSparks.RT;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,7 +18,7 @@ public static class LibraryExample
 {
     public static void Run()
     {
-        Host.Start("Game");
+        Host.Start("Example");
         Requests();
         Vectors();
         Seat();
@@ -48,7 +47,7 @@ public static class LibraryExample
     {
         bool? available = null;
         GS.GameSparksAvailable += up => available = up;
-        new GameObject("GameSparks", typeof(DefaultPlatform));
+        new GameObject("GameSparks", typeof(GameSparksManager), typeof(GameSparksUnity));
         if (!Until(() => available != null) || available == false)
         {
             Debug.Log("No backend at HOKM_GS (start one with --server)");
@@ -104,42 +103,21 @@ public static class LibraryExample
         return ai;
     }
 
-    /// <summary>
-    /// The few objects of the Game table that the seat uses, named as the Game scene names them, with
-    /// the card sprites and suit orders that its start sets, and three idle players with empty hands
-    /// for its turn timer and turn loop. To be replaced by the host's Game table.
-    /// </summary>
+    /// <summary>The host's Game table, loaded and set up as its start does (cards, suit orders, floor), with no round begun.</summary>
     static OfflineGameManager Table()
     {
-        string[] suits = { "Shreua", "Has", "Speet", "Demon" }, ranks = { "1", "10", "K", "Q", "J", "9", "8", "7" };
-        OfflineGameManager table = null;
-        Engine.Build(() =>
-        {
-            GameObject canvas = Host.Make("Game canvas", (Transform)null, typeof(Canvas));
-            table = Host.Make("GameManager", (Transform)null).AddComponent<OfflineGameManager>();
-            table.hokmUI = Host.Label("HokmUI", Host.Make("Hokm panel", canvas, typeof(Animator)));
-            Host.Make("AnimatedCardsParent", canvas);
-            GameObject seat = Host.Make("player (1)", canvas);
-            Host.Make("player (1)CardesParent", seat);
-            Host.Label("Expected (1)", seat, "00");
-            GameObject note = Host.Make("player (1)Notefication", seat, typeof(HUDNotifications));
-            note.GetComponent<HUDNotifications>().NotifiactionText = Host.Label("Notification text", note);
-            Host.Set(table, "floorCarsTemplet", Engine.Prefab(Host.Make("Floor card", (Transform)null, typeof(Image))));
-            Host.Set(table, "playerManager", Enumerable.Range(0, 3).Select(i =>
-            {
-                PlayerManager player = table.gameObject.AddComponent<PlayerManager>();
-                player.enabled = false;
-                player.playerTimer = Host.Make("player (" + i + ")Timer", canvas, typeof(Image));
-                return player;
-            }).ToList());
-            Host.Set(table, "floorCardPositions", Enumerable.Range(0, 3).Select(i => Host.Make("Floor cars position (" + i + ")", canvas).transform).ToList());
-        });
-        List<string>[] orders = suits.Select(s => ranks.Take(s == "Has" || s == "Demon" ? 7 : 8).Select(r => r + "-" + s).ToList()).ToArray();
-        table.Shreua = orders[0];
-        table.Has = orders[1];
-        table.Speet = orders[2];
-        table.Demon = orders[3];
-        table.cardSprite = orders.SelectMany(o => o).Select(id => new Sprite(id)).ToArray();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Game");
+        Until(() => OfflineGameManager.inastance != null && Time.frameCount > 2);
+        OfflineGameManager table = OfflineGameManager.inastance;
+        bool ready = false;
+        table.StartCoroutine(Ready(table.startGameInBigen(), () => ready = true));
+        Until(() => ready);
         return table;
+    }
+
+    static System.Collections.IEnumerator Ready(System.Collections.IEnumerator routine, Action done)
+    {
+        yield return routine;
+        done();
     }
 }
