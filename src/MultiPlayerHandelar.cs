@@ -1,5 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
+using GameSparks.Api.Messages;
+using GameSparks.Api.Requests;
+using GameSparks.Api.Responses;
+using GameSparks.Core;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -13,6 +17,10 @@ public class MultiPlayerHandelar : MonoBehaviour
     public List<string> playersIDs;
     public List<int> playersLocalOutIDs;
 
+    // The match's messages wait here until the Game has started.
+    List<ScriptMessage> waitingMessages = new List<ScriptMessage>();
+    bool isGameStarted;
+
     private void Awake()
     {
         // The Menu's own handelar takes over, so the Menu's buttons reach the live one.
@@ -23,11 +31,19 @@ public class MultiPlayerHandelar : MonoBehaviour
         instance = this;
         DontDestroyOnLoad(gameObject);
         SceneManager.sceneLoaded += onSceneLoaded;
+        PlayerManager.e_SendHokm += sendHokm;
+        PlayerManager.e_SendExpectedOfTheLmat += sendExpectedOfTheLmat;
+        DragCards.e_SendplayerIDAndcardID += sendPlayerIDAndCardID;
+        SmileManager.e_SendNotification += sendNotification;
     }
 
     private void OnDestroy()
     {
         SceneManager.sceneLoaded -= onSceneLoaded;
+        PlayerManager.e_SendHokm -= sendHokm;
+        PlayerManager.e_SendExpectedOfTheLmat -= sendExpectedOfTheLmat;
+        DragCards.e_SendplayerIDAndcardID -= sendPlayerIDAndCardID;
+        SmileManager.e_SendNotification -= sendNotification;
     }
 
     //*********************************** Menu buttons
@@ -36,6 +52,36 @@ public class MultiPlayerHandelar : MonoBehaviour
     {
         PlayerPrefs.SetString("Mode", "Offline");
         PlayerPrefs.SetString("RN", roomName);
+        loadScene("Game");
+    }
+
+    public void playOnline(string roomName)
+    {
+        PlayerPrefs.SetString("Mode", "Online");
+        PlayerPrefs.SetString("RN", roomName);
+        MatchFoundMessage.Listener = onMatchFound;
+        new MatchmakingRequest()
+            .SetMatchShortCode(roomName)
+            .SetSkill(0)
+            .Send((response) =>
+            {
+                if (response.HasErrors)
+                {
+                    Debug.LogError("Error in MatchmakingRequest " + response.Errors);
+                }
+            });
+    }
+
+    void onMatchFound(MatchFoundMessage message)
+    {
+        PlayerPrefs.SetString("matchId", message.MatchId);
+        playersIDs = new List<string>();
+        foreach (MatchFoundMessage._Participant participant in message.Participants)
+        {
+            playersIDs.Add(participant.Id);
+        }
+        isGameStarted = false;
+        ScriptMessage.Listener = onScriptMessage;
         loadScene("Game");
     }
 
@@ -59,26 +105,191 @@ public class MultiPlayerHandelar : MonoBehaviour
 
     IEnumerator startGame()
     {
+        OfflineGameManager gameManager = OfflineGameManager.inastance;
+        if (PlayerPrefs.GetString("Mode") == "Online")
+        {
+            gameManager.PlayerGlobalID = playersIDs.IndexOf(_PlayerData.instance.playerDataA.userId);
+            gameManager.getGlobalPlayersID();
+        }
+
         // The Game's objects start on the frame it loads.
         yield return null;
-
-        OfflineGameManager gameManager = OfflineGameManager.inastance;
         yield return gameManager.StartCoroutine(gameManager.startGameInBigen());
 
         if (PlayerPrefs.GetString("Mode") == "Offline")
         {
             gameManager.StartCoroutine(gameManager.determinPlayersCards());
         }
+        else
+        {
+            isGameStarted = true;
+            foreach (ScriptMessage message in waitingMessages)
+            {
+                onScriptMessage(message);
+            }
+            waitingMessages.Clear();
+
+            if (gameManager.PlayerGlobalID == 0)
+            {
+                gameManager.StartCoroutine(gameManager.determinPlayersCards());
+            }
+        }
     }
 
-    //*********************************** Sent to the match, only online; offline they do nothing
+    //*********************************** Sent to the match, only online
 
-    public void sendPlayerIDAndCardID(string cardID, int playerID) { }
-    public void sendLeavePlayerFromChalenge() { }
-    public void startTimer(int state) { }
-    public void resetTimer() { }
-    public void stopTimer() { }
-    public void sendDistributionTheCardsToPlayers(string cardsJson) { }
-    public void sendToEndRound() { }
-    public void sendWin(int state) { }
+    bool isOnline()
+    {
+        return PlayerPrefs.GetString("Mode") == "Online";
+    }
+
+    string matchId()
+    {
+        return PlayerPrefs.GetString("matchId");
+    }
+
+    void onResponse(LogChallengeEventResponse response)
+    {
+        if (response.HasErrors)
+        {
+            Debug.LogError("Error in LogChallengeEventRequest " + response.Errors);
+        }
+    }
+
+    public void sendPlayerIDAndCardID(string cardID, int playerID)
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ShCAPID().SetChallengeInstanceId(matchId()).Set_PID(playerID.ToString()).Set_Card(cardID).Send(onResponse);
+    }
+
+    public void sendLeavePlayerFromChalenge()
+    {
+        if (isOnline())
+        {
+            new LogChallengeEventRequest_LPFC().SetChallengeInstanceId(matchId()).Set_PID(OfflineGameManager.inastance.PlayerGlobalID).Send(onResponse);
+            ScriptMessage.Listener = null;
+            loadScene("Menu");
+        }
+    }
+
+    public void startTimer(int state)
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ST().SetChallengeInstanceId(matchId()).Set_STATE(state).Send(onResponse);
+    }
+
+    public void resetTimer()
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_RT().SetChallengeInstanceId(matchId()).Send(onResponse);
+    }
+
+    public void stopTimer()
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ET().SetChallengeInstanceId(matchId()).Send(onResponse);
+    }
+
+    public void sendDistributionTheCardsToPlayers(string cardsJson)
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ShC().SetChallengeInstanceId(matchId()).Set_cards(cardsJson).Send(onResponse);
+    }
+
+    public void sendToEndRound()
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ER().SetChallengeInstanceId(matchId()).Send(onResponse);
+    }
+
+    public void sendWin(int state)
+    {
+        if (isOnline())
+            new LogChallengeEventRequest_ECH().SetChallengeInstanceId(matchId()).Set_STATE(state).Send(onResponse);
+    }
+
+    void sendHokm(string hokm)
+    {
+        new LogChallengeEventRequest_ShH().SetChallengeInstanceId(matchId()).Set_Hokm(hokm).Send(onResponse);
+    }
+
+    void sendExpectedOfTheLmat(string expectedNumber, int playerSendID)
+    {
+        new LogChallengeEventRequest_ENOTL().SetChallengeInstanceId(matchId()).Set_PLID(playerSendID.ToString()).Set_EN(expectedNumber).Send(onResponse);
+    }
+
+    void sendNotification(int state, int smilID, string message)
+    {
+        new LogChallengeEventRequest_NID().SetChallengeInstanceId(matchId()).Set_PID(OfflineGameManager.inastance.PlayerGlobalID)
+            .Set_STATE(state).Set_NID(smilID).Set_NMSG(message).Send(onResponse);
+    }
+
+    //*********************************** Received from the match, every client the sender included
+
+    void onScriptMessage(ScriptMessage message)
+    {
+        if (!isGameStarted)
+        {
+            waitingMessages.Add(message);
+            return;
+        }
+
+        OfflineGameManager gameManager = OfflineGameManager.inastance;
+        if (gameManager == null)
+        {
+            return;
+        }
+
+        GSData data = message.Data;
+        bool isMine = data.GetString("playerId") == playersIDs[gameManager.PlayerGlobalID];
+        switch (message.ExtCode)
+        {
+            case "ShC":
+                gameManager.getSharedCards(data.GetString("cards"));
+                break;
+            case "ShCAPID":
+                gameManager.listenToPlayerCards(data.GetString("Card"), int.Parse(data.GetString("PID")));
+                break;
+            case "ShH":
+                gameManager.Hokm = data.GetString("Hokm");
+                gameManager.ActiveTimer = true;
+                gameManager.reOrderTheCards();
+                break;
+            case "ENOTL":
+                gameManager.getExpectedNumberOfTheLmate(int.Parse(data.GetString("PLID")), int.Parse(data.GetString("EN")));
+                break;
+            case "ST":
+                gameManager.Timer = (float)data.GetNumber("STATE");
+                break;
+            case "RT":
+                gameManager.resetTimerData();
+                break;
+            case "ET":
+                gameManager.ActiveTimer = false;
+                break;
+            case "ER":
+                // A client whose turn came round again while it waited may end the round a second time.
+                if (gameManager.ExpectedNumberOfLmat.Count == 3)
+                    gameManager.getLmatElPlayersInOnline();
+                break;
+            case "ECH":
+                if (isMine)
+                    gameManager.iWinner();
+                else
+                    gameManager.iLoser();
+                break;
+            case "LPFC":
+                if (!isMine)
+                    playersLocalOutIDs.Add((int)data.GetNumber("PID"));
+                break;
+            case "NID":
+                SmileManager smileManager = FindObjectOfType<SmileManager>();
+                int location = gameManager.getLocation(gameManager.PlayerGlobalID, (int)data.GetNumber("PID"));
+                if (data.GetNumber("STATE") == 0)
+                    smileManager.StartCoroutine(smileManager.iActiveSmile((int)data.GetNumber("NID"), location));
+                else
+                    smileManager.StartCoroutine(smileManager.iActiveSlam(data.GetString("NMSG"), location));
+                break;
+        }
+    }
 }

@@ -12,6 +12,8 @@ public static partial class MenuScene
         MultiPlayerHandelar handelar = Host.Make("MultiPlayerHandelar", (Transform)null).AddComponent<MultiPlayerHandelar>();
         Host.Button("Offline NR", canvas, handelar, "playOffline", "NR");
         Host.Button("Offline SR", canvas, handelar, "playOffline", "SR");
+        Host.Button("Online NR", canvas, handelar, "playOnline", "NR");
+        Host.Button("Online SR", canvas, handelar, "playOnline", "SR");
         GameScene.Loader(Host.Make("Play loader", canvas), "Play loading");
     }
 }
