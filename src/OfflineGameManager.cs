@@ -1829,7 +1829,7 @@ public class OfflineGameManager : MonoBehaviour
             if (multiPlayerHandelar.playersLocalOutIDs.Count != 0)
             {
                 print("There is a player out challenge");
-                if (multiPlayerHandelar.playersLocalOutIDs[0] == distributionPlayer)
+                if (multiPlayerHandelar.playersLocalOutIDs[0] == 0)
                 {
                     print("The out player of the challenge is who has to play");
                     if ((multiPlayerHandelar.playersLocalOutIDs[0] == 0 && playerGlobalID == 2) || (multiPlayerHandelar.playersLocalOutIDs[0] == 1 && playerGlobalID == 0)
