@@ -101,7 +101,7 @@ public class OnlineTests
     static readonly string[] MyLead = { "J-Has", "9-Has", "1-Has", "10-Has", "K-Has", "Q-Has", "8-Has", "1-Shreua", "10-Shreua", "K-Shreua" };
     static readonly string[] Deck = "Q-Shreua J-Shreua 9-Shreua 8-Shreua 7-Shreua 1-Speet 10-Speet K-Speet Q-Speet J-Speet".Split(' ')
         .Concat(MyLead).Concat("9-Speet 8-Speet 7-Speet 1-Demon 10-Demon K-Demon Q-Demon J-Demon 9-Demon 8-Demon".Split(' ')).ToArray();
-
+    // Then Me gets the lowest cards of three suits and no Has, and takes no trick.
     static readonly string[] Weak = ("1-Shreua 10-Shreua 1-Speet 10-Speet K-Speet 1-Demon 10-Demon 1-Has 10-Has K-Has "
         + "7-Shreua 8-Shreua 9-Shreua J-Shreua 7-Speet 8-Speet 9-Speet 8-Demon 9-Demon J-Demon "
         + "K-Shreua Q-Shreua Q-Speet J-Speet K-Demon Q-Demon Q-Has J-Has 9-Has 8-Has").Split(' ');
@@ -128,8 +128,8 @@ public class OnlineTests
         if (me.myCardsUI.Count > 1 && mine != null) p.Do("drag " + mine + " 400");
         foreach ((RawClient client, int id) in raws)
         {
-            PlayerManager seat = Game.PlayerManager.Single(m => m.playerGlobalID == id);
             if (Game.currentPlayer != id) continue;
+            PlayerManager seat = Game.PlayerManager.Single(m => m.playerGlobalID == id);
             if (Game.ExpectedNumberOfLmat.Count == 3 && Game.PlayerManager.All(m => m.myCards.Count == 0) && Game.floorContanueCardData.Count == 0)
             {
                 // It took the last trick: a second later it ends the round.
