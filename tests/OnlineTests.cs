@@ -22,7 +22,7 @@ public class OnlineTests
     /// <summary>Ali asks for a match first, then this player with the Menu's button, then Badr.</summary>
     static Player Online(string room)
     {
-        Player p = MenuPlayer.Start("Me");
+        Player p = Player.Registered("Me");
         ali = new RawClient("Ali");
         badr = new RawClient("Badr");
         ali.Request("MatchmakingRequest", ("matchShortCode", room));
@@ -30,9 +30,9 @@ public class OnlineTests
         // Replies come in order: once this one is back, the server has queued this player.
         bool answered = false;
         new AccountDetailsRequest().Send(r => answered = true);
-        Assert.True(p.Until(() => answered));
+        Assert.True(p.WaitFor(() => answered));
         badr.Request("MatchmakingRequest", ("matchShortCode", room));
-        Assert.True(p.Until(() => Game != null && Game.ActiveTimer && ali.Messages.Any(m => m.ContainsKey("matchId"))));
+        Assert.True(p.WaitFor(() => Game != null && Game.ActiveTimer && ali.Messages.Any(m => m.ContainsKey("matchId"))));
         matchId = (string)ali.Messages.First(m => m.ContainsKey("matchId"))["matchId"];
         return p;
     }
@@ -59,12 +59,12 @@ public class OnlineTests
         {
             Transform smile = GameObject.FindGameObjectWithTag("Smile parent (2)").transform;
             Event(ali, "NID", ("PID", 0), ("STATE", 0), ("NID", 3), ("NMSG", ""));
-            Assert.True(p.Until(() => smile.localScale == Vector3.one));
+            Assert.True(p.WaitFor(() => smile.localScale == Vector3.one));
             Assert.Equal("smile 3", smile.GetComponent<Image>().sprite.name);
 
             p.Do("click Slam 1");
             Transform slam = GameObject.FindGameObjectWithTag("Slam parent (0)").transform;
-            Assert.True(p.Until(() => slam.localScale == Vector3.one));
+            Assert.True(p.WaitFor(() => slam.localScale == Vector3.one));
             Assert.Equal(GameScene.Slams[1], slam.GetComponentInChildren<Text>().text);
             foreach (RawClient other in new[] { ali, badr })
             {
@@ -75,7 +75,7 @@ public class OnlineTests
             Assert.Equal(Vector3.zero, GameObject.FindGameObjectWithTag("Slam parent (1)").transform.localScale);
 
             p.Do("click Leave");
-            Assert.True(p.Until(() => Engine.ActiveScene == "Menu" && Got(badr, "LPFC").Any()));
+            Assert.True(p.WaitFor(() => Engine.ActiveScene == "Menu" && Got(badr, "LPFC").Any()));
             Assert.Equal(1, (long)Got(badr, "LPFC").Single()["PID"]);
         }
     }
@@ -89,7 +89,7 @@ public class OnlineTests
         {
             Assert.NotNull(GameObject.Find("Special room"));
             Event(badr, "ECH", ("STATE", 1));
-            Assert.True(p.Until(() => GameObject.Find("LossPanel")?.transform.localScale == Vector3.one));
+            Assert.True(p.WaitFor(() => GameObject.Find("LossPanel")?.transform.localScale == Vector3.one));
             Assert.Equal(Vector3.zero, GameObject.Find("WinPanel").transform.localScale);
             p.Do("wait 4");
             Assert.Equal("Menu", Engine.ActiveScene);
@@ -136,19 +136,19 @@ public class OnlineTests
                 p.Do("wait 1");
                 Event(client, "ET");
                 Event(client, "ER");
-                Assert.True(p.Until(() => Game.ExpectedNumberOfLmat.Count == 0));
+                Assert.True(p.WaitFor(() => Game.ExpectedNumberOfLmat.Count == 0));
             }
             else if (Game.ExpectedNumberOfLmat.Count < 3 && Game.PlayerManager.All(m => m.myCardsUI.Count == 10) && Game.ExpectedNumberOfLmat.All(b => b.id != id))
             {
                 Event(client, "ENOTL", ("PLID", id.ToString()), ("EN", "2"));
-                Assert.True(p.Until(() => Game.ExpectedNumberOfLmat.Any(b => b.id == id)));
+                Assert.True(p.WaitFor(() => Game.ExpectedNumberOfLmat.Any(b => b.id == id)));
             }
             else if (seat.playerTimer.activeSelf && Game.floorContanueCardData.Count < 3 && Game.floorContanueCardData.All(f => f.playerID != id))
             {
                 string led = Game.floorContanueCardData.Select(f => Suit(f.cardID)).FirstOrDefault();
                 string card = seat.myCards.Select(c => c.cardID).OrderBy(c => Suit(c) == led ? 0 : Suit(c) == Game.Hokm ? 1 : 2).First();
                 Event(client, "ShCAPID", ("PID", id.ToString()), ("Card", card));
-                Assert.True(p.Until(() => seat.myCards.All(c => c.cardID != card)));
+                Assert.True(p.WaitFor(() => seat.myCards.All(c => c.cardID != card)));
             }
         }
         GameObject timer = Game.PlayerManager.Select(m => m.playerTimer).FirstOrDefault(t => t.activeSelf);
@@ -167,14 +167,14 @@ public class OnlineTests
         {
             // Ali (global 0) deals; every hand lands at its own seat, with the opponents' names.
             Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Deck })));
-            Assert.True(p.Until(() => Game.PlayerManager.All(m => m.myCardsUI.Count == 10)));
+            Assert.True(p.WaitFor(() => Game.PlayerManager.All(m => m.myCardsUI.Count == 10)));
             Assert.Equal(new[] { 1, 2, 0 }, Game.PlayerManager.Select(m => m.playerGlobalID));
             Assert.Equal(new[] { Deck.Skip(10).Take(10), Deck.Skip(20).Take(10), Deck.Take(10) }, Game.PlayerManager.Select(m => m.myCards.Select(c => c.cardID)));
-            Assert.True(p.Until(() => Text("player (1)Name") == "Badr" && Text("player (2)Name") == "Ali"));
+            Assert.True(p.WaitFor(() => Text("player (1)Name") == "Badr" && Text("player (2)Name") == "Ali"));
 
             // Round 1: Ali bids first, then Badr, then Me; Me names Has, takes all ten tricks and ends the round.
             bids = null; tricks = 0; timerFill = 0;
-            Assert.True(p.Until(() => { Step(p, 3, (ali, 0), (badr, 2)); return Points() == "30 -20 -20"; }));
+            Assert.True(p.WaitFor(() => { Step(p, 3, (ali, 0), (badr, 2)); return Points() == "30 -20 -20"; }));
             Assert.Equal("3 2 2", bids);
             Assert.Equal("هاص", Text("HokmUI"));
             Assert.Equal(10, tricks);
@@ -186,13 +186,13 @@ public class OnlineTests
 
             // Badr leaves; Me, who plays after him, bids and plays his cards for him from now on.
             Event(badr, "LPFC", ("PID", 2));
-            Assert.True(p.Until(() => MultiPlayerHandelar.instance.playersLocalOutIDs.Contains(2)));
+            Assert.True(p.WaitFor(() => MultiPlayerHandelar.instance.playersLocalOutIDs.Contains(2)));
             // Round 2: Me holds the lowest cards and no Has, bids 5 and takes nothing.
             Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Weak })));
-            Assert.True(p.Until(() => { Step(p, 5, (ali, 0)); return Text("Point (0)") == "-20"; }));
+            Assert.True(p.WaitFor(() => { Step(p, 5, (ali, 0)); return Text("Point (0)") == "-20"; }));
             // Round 3, dealt by Ali alone: Me bids 10 and takes every trick (twice the points).
             Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Deck })));
-            Assert.True(p.Until(() => { Step(p, 10, (ali, 0)); return GameObject.Find("WinPanel")?.transform.localScale == Vector3.one; }));
+            Assert.True(p.WaitFor(() => { Step(p, 10, (ali, 0)); return GameObject.Find("WinPanel")?.transform.localScale == Vector3.one; }));
             Assert.StartsWith("180 ", Points());
             Assert.Equal(3, Got(ali, "ShC").Count);
             Assert.Equal(2, Got(ali, "ENOTL").Count(d => (string)d["PLID"] == "2" && (string)d["playerId"] == MyID));
