@@ -31,7 +31,7 @@ public sealed class Player : IDisposable
         Server = server;
         Environment.SetEnvironmentVariable("HOKM_PREFS", Prefs);
         Engine.LogSink = null;
-        Host.RealSecondsPerGameSecond = 0;
+        Host.RealSecondsPerGameSecond = 0.02;
         Host.Start(scene);
     }
 
