@@ -14,7 +14,7 @@ public class LibraryTests
     [Fact]
     public void CustomEventsAreAnsweredAndFeedTheLeaderboards()
     {
-        using (new Player("Game"))
+        using (new Player("Example"))
         {
             LibraryExample.Requests();
             AssertLogged("^loadPlayerData -> .*\"scriptData\":{\"player_Data\":{.*\"playerCardID\":\\[0,2\\]");
@@ -26,7 +26,7 @@ public class LibraryTests
     [Fact]
     public void VectorsComeBackAsWrittenAndAVector3IsNoVector4()
     {
-        using (new Player("Game"))
+        using (new Player("Example"))
         {
             LibraryExample.Vectors();
             AssertLogged("^RTData Vector2 \\(1.00, 2.00\\), Vector3 \\(3.00, 4.00, 5.00\\), Vector4 \\(6.00, 7.00, 8.00, 9.00\\); the Vector3 read as a Vector4: null$");
@@ -36,7 +36,7 @@ public class LibraryTests
     [Fact]
     public void AIManagerSeatFollowsTheLedSuit()
     {
-        using (new Player("Game"))
+        using (new Player("Example"))
         {
             UnityEngine.Random.InitState(7);
             AIManager seat = LibraryExample.Seat();

@@ -66,6 +66,7 @@ public class OnlineTests
             Transform slam = GameObject.FindGameObjectWithTag("Slam parent (0)").transform;
             Assert.True(p.WaitFor(() => slam.localScale == Vector3.one));
             Assert.Equal(GameScene.Slams[1], slam.GetComponentInChildren<Text>().text);
+            Assert.True(p.WaitFor(() => new[] { ali, badr }.All(other => Got(other, "NID").Any(d => (string)d["playerId"] == MyID))));
             foreach (RawClient other in new[] { ali, badr })
             {
                 JsonObject sent = Got(other, "NID").Single(d => (string)d["playerId"] == MyID);
@@ -182,6 +183,7 @@ public class OnlineTests
             Assert.Equal("Has", (string)Got(ali, "ShH").Single()["Hokm"]);
             Assert.Equal(new[] { "0", "2", "1" }, Got(badr, "ENOTL").Select(d => (string)d["PLID"]));
             Assert.Contains(Got(ali, "ST"), d => (long)d["STATE"] == 5 && (string)d["playerId"] == MyID);
+            Assert.True(p.WaitFor(() => Got(ali, "ER").Any()));
             Assert.Single(Got(ali, "ER"));
 
             // Badr leaves; Me, who plays after him, bids and plays his cards for him from now on.
@@ -197,6 +199,7 @@ public class OnlineTests
             Assert.Equal(3, Got(ali, "ShC").Count);
             Assert.Equal(2, Got(ali, "ENOTL").Count(d => (string)d["PLID"] == "2" && (string)d["playerId"] == MyID));
             Assert.Equal(20, Got(ali, "ShCAPID").Count(d => (string)d["PID"] == "2" && (string)d["playerId"] == MyID));
+            Assert.True(p.WaitFor(() => Got(ali, "ECH").Any()));
             Assert.Equal(MyID, (string)Got(ali, "ECH").Single()["playerId"]);
             Assert.Equal(Vector3.zero, GameObject.Find("LossPanel").transform.localScale);
             p.Do("wait 4");
