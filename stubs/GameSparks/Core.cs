@@ -38,7 +38,6 @@ namespace GameSparks.Core
         public bool? GetBoolean(string key) => Get(key) as bool?;
         public GSData GetObject(string key) => Wrap(Get(key));
         public List<GSData> GetObjectList(string key) => Get(key) is IList l ? l.Cast<object>().Select(Wrap).ToList() : null;
-        public List<string> GetStringList(string key) => Get(key) is IList l ? l.Cast<object>().Select(x => x as string).ToList() : null;
         public string JSON => GSJson.Write(data);
         public override string ToString() => JSON;
         static GSData Wrap(object v) => v is GSData g ? g : v is IDictionary<string, object> m ? new GSData(m) : null;
@@ -170,9 +169,14 @@ namespace GameSparks.Core
                 int colon = hostPort.LastIndexOf(':');
                 var client = new TcpClient();
                 try { client.Connect(hostPort.Substring(0, colon), int.Parse(hostPort.Substring(colon + 1))); }
-                catch { client.Dispose(); lock (gate) connecting = false; Raise(false); return; }
+                catch { client.Dispose(); lock (gate) { if (Owner != owner) return; connecting = false; } Raise(false); return; }
                 var reader = new StreamReader(client.GetStream(), new UTF8Encoding(false));
-                lock (gate) { writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { AutoFlush = true }; tcp = client; connecting = false; }
+                lock (gate)
+                {
+                    // A connection asked for by a platform that has gone since is not taken up.
+                    if (Owner != owner) { client.Dispose(); return; }
+                    writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { AutoFlush = true }; tcp = client; connecting = false;
+                }
                 Raise(true);
                 Read(client, reader);
             }) { IsBackground = true, Name = "GS reader" }.Start();
@@ -214,6 +218,7 @@ namespace GameSparks.Core
 
         public static void Disconnect()
         {
+            lock (gate) { connecting = false; Owner = null; }
             var client = tcp;
             if (client != null) Drop(client);
         }
