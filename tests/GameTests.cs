@@ -8,14 +8,13 @@ using GameSparks.Core;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static MenuPlayer;
 
 /// <summary>The offline game from the Menu (jobs 14 and 15) and the rules it rests on.</summary>
 public class GameTests
 {
     static OfflineGameManager Game { get { return OfflineGameManager.inastance; } }
     static PlayerManager Me { get { return Game.PlayerManager[0]; } }
-    static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
-    static string Suit(string cardID) { return cardID.Split('-')[1]; }
     static IEnumerable<string> Held() { return Me.myCards.Select(c => c.cardID).OrderBy(id => id); }
     static IEnumerable<string> Playable() { return Me.myCardsUI.Select(c => c.GetComponent<DragCards>()).Where(c => c.isRedy).Select(c => c.cardID).OrderBy(id => id); }
     static IEnumerable<string> Shown() { return GameObject.Find("player (0)CardesParent").GetComponentsInChildren<DragCards>().Select(c => c.cardID).OrderBy(id => id); }
@@ -109,7 +108,7 @@ public class GameTests
             Assert.NotEqual("", Text("player (1)Name"));
             Assert.NotEqual(Text("player (1)Name"), Text("player (2)Name"));
             Image[] avatars = { GameObject.Find("player (1)Image").GetComponent<Image>(), GameObject.Find("player (2)Image").GetComponent<Image>() };
-            p.WaitFor(() => avatars.All(a => a.sprite.texture != null));
+            Assert.True(p.WaitFor(() => avatars.All(a => a.sprite.texture != null)));
 
             p.Do("net off", "wait 29");
             Assert.Equal("Game", Engine.ActiveScene);

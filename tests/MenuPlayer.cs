@@ -21,6 +21,8 @@ using Xunit;
 
 public static class MenuPlayer
 {
+    public static string Suit(string cardID) { return cardID.Split('-')[1]; }
+
     public static string Text(string name) { return GameObject.Find(name)?.GetComponent<Text>().text; }
 
     /// <summary>The non-empty enabled texts of an active object and its children, joined by spaces.</summary>

@@ -107,7 +107,6 @@ public class OnlineTests
         + "7-Shreua 8-Shreua 9-Shreua J-Shreua 7-Speet 8-Speet 9-Speet 8-Demon 9-Demon J-Demon "
         + "K-Shreua Q-Shreua Q-Speet J-Speet K-Demon Q-Demon Q-Has J-Has 9-Has 8-Has").Split(' ');
 
-    static string Suit(string cardID) { return cardID.Split('-')[1]; }
     static string bids;
     static int tricks;
     static float timerFill;
@@ -196,12 +195,13 @@ public class OnlineTests
             Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Deck })));
             Assert.True(p.WaitFor(() => { Step(p, 10, (ali, 0)); return GameObject.Find("WinPanel")?.transform.localScale == Vector3.one; }));
             Assert.StartsWith("180 ", Points());
+            Assert.Equal(Vector3.zero, GameObject.Find("LossPanel").transform.localScale);
+            // The win comes after every card on Ali's connection: once it is there, the counts are complete.
+            Assert.True(p.WaitFor(() => Got(ali, "ECH").Any()));
             Assert.Equal(3, Got(ali, "ShC").Count);
             Assert.Equal(2, Got(ali, "ENOTL").Count(d => (string)d["PLID"] == "2" && (string)d["playerId"] == MyID));
             Assert.Equal(20, Got(ali, "ShCAPID").Count(d => (string)d["PID"] == "2" && (string)d["playerId"] == MyID));
-            Assert.True(p.WaitFor(() => Got(ali, "ECH").Any()));
             Assert.Equal(MyID, (string)Got(ali, "ECH").Single()["playerId"]);
-            Assert.Equal(Vector3.zero, GameObject.Find("LossPanel").transform.localScale);
             p.Do("wait 4");
             Assert.Equal("Menu", Engine.ActiveScene);
         }

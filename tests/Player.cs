@@ -23,8 +23,9 @@ public sealed class Player : IDisposable
     {
         if (server == null)
         {
-            Environment.SetEnvironmentVariable("HOKM_GS", "127.0.0.1:" + FreePort());
-            Environment.SetEnvironmentVariable("HOKM_WEB", "http://127.0.0.1:" + FreePort());
+            int[] ports = FreePorts();
+            Environment.SetEnvironmentVariable("HOKM_GS", "127.0.0.1:" + ports[0]);
+            Environment.SetEnvironmentVariable("HOKM_WEB", "http://127.0.0.1:" + ports[1]);
             server = new BackendServer(Environment.GetEnvironmentVariable("HOKM_GS"), Environment.GetEnvironmentVariable("HOKM_WEB"));
             server.Start();
         }
@@ -35,13 +36,14 @@ public sealed class Player : IDisposable
         Host.Start(scene);
     }
 
-    static int FreePort()
+    /// <summary>Two distinct free loopback ports (both held open until both are known).</summary>
+    static int[] FreePorts()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
+        TcpListener[] listeners = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
+        foreach (TcpListener listener in listeners) listener.Start();
+        int[] ports = listeners.Select(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
+        foreach (TcpListener listener in listeners) listener.Stop();
+        return ports;
     }
 
     public string Do(params string[] commands)
@@ -53,7 +55,7 @@ public sealed class Player : IDisposable
 
     /// <summary>
     /// Lets game time pass until the condition holds; false when it never did within the game
-    /// seconds given and 10 real seconds (frames run unpaced, backend replies take real time).
+    /// seconds given and 10 real seconds (backend replies take real time, which a loaded machine stretches).
     /// </summary>
     public bool WaitFor(Func<bool> condition, float seconds = 30f)
     {
