@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using GameSparks.Api.Requests;
 using UnityEngine;
 
@@ -87,43 +86,4 @@ public class _PlayerData : MonoBehaviour
         while (!isDone)
             yield return null;
     }
-}
-
-[System.Serializable]
-public class PlayerDataA
-{
-    public string userId;
-    public string displayName;
-    public int currency1;
-    public ExternalIds externalIds;
-    public Location location;
-}
-
-[System.Serializable]
-public class PlayerDataB
-{
-    public ScriptDataB scriptData;
-}
-
-[System.Serializable]
-public class ScriptDataB
-{
-    public Player_Data player_Data;
-}
-
-[System.Serializable]
-public class Player_Data
-{
-    public int playerEP;
-    public int playerLevel;
-    public int playerStars;
-    public int playerPlay;
-    public int playerWin;
-    public int playerLoss;
-    public List<int> playerBGID;
-    public List<int> playerCardID;
-    public List<int> playerSoundID;
-    public int playerCBGID;
-    public int playerCCardID;
-    public int playerCSoundID;
 }

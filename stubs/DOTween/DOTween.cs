@@ -16,8 +16,6 @@ namespace DG.Tweening
         internal string property;
         internal float duration, elapsed;
         internal Action<float> apply;
-        public bool IsActive() { return DOTween.tweens.Contains(this); }
-        public void Kill() { DOTween.tweens.Remove(this); }
     }
 
     public class Tweener : Tween { }

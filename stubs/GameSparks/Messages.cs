@@ -25,7 +25,6 @@ namespace GameSparks.Api.Messages
         public string Message => response.GetString("message");
         public string FromId => response.GetString("fromId");
         public string Who => response.GetString("who");
-        public string TeamId => response.GetString("teamId");
     }
 
     public class MatchFoundMessage : GSTypedResponse
@@ -33,7 +32,6 @@ namespace GameSparks.Api.Messages
         public static Action<MatchFoundMessage> Listener;
         public MatchFoundMessage(GSData data) : base(data) { }
         public string MatchId => response.GetString("matchId");
-        public string MatchShortCode => response.GetString("matchShortCode");
         public GSEnumerable<_Participant> Participants => new GSEnumerable<_Participant>(response.GetObjectList("participants"), d => new _Participant(d));
 
         public class _Participant : GSTypedResponse
@@ -41,7 +39,6 @@ namespace GameSparks.Api.Messages
             public _Participant(GSData data) : base(data) { }
             public string Id => response.GetString("id");
             public string DisplayName => response.GetString("displayName");
-            public long? PeerId => response.GetNumber("peerId");
             public GSData ExternalIds => response.GetObject("externalIds");
         }
     }

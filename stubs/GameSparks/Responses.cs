@@ -10,7 +10,6 @@ namespace GameSparks.Api.Responses
         public AccountDetailsResponse(GSData data) : base(data) { }
         public string UserId => response.GetString("userId");
         public string DisplayName => response.GetString("displayName");
-        public long? Currency1 => response.GetNumber("currency1");
         public GSData ExternalIds => response.GetObject("externalIds");
     }
 
@@ -19,7 +18,6 @@ namespace GameSparks.Api.Responses
         public AuthenticationResponse(GSData data) : base(data) { }
         public string UserId => response.GetString("userId");
         public string DisplayName => response.GetString("displayName");
-        public bool? NewPlayer => response.GetBoolean("newPlayer");
     }
 
     public class RegistrationResponse : AuthenticationResponse { public RegistrationResponse(GSData data) : base(data) { } }
@@ -31,7 +29,6 @@ namespace GameSparks.Api.Responses
     public class LogChallengeEventResponse : GSTypedResponse
     {
         public LogChallengeEventResponse(GSData data) : base(data) { }
-        public string ChallengeInstanceId => response.GetString("challengeInstanceId");
     }
 
     public class LeaderboardDataResponse : GSTypedResponse

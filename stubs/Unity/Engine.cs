@@ -31,7 +31,6 @@ namespace UnityEngine
         public static Action<string> LogSink = Console.WriteLine;
         /// <summary>Runs once a frame after LateUpdate with the frame's delta time (tweens).</summary>
         public static event Action<float> Frame;
-        public static event Action Quitting;
         public static bool InternetReachable = true;
         public static string ActiveScene = "";
 
@@ -272,7 +271,6 @@ namespace UnityEngine
                 Send(mb, "OnApplicationPause");
                 Send(mb, "OnApplicationQuit");
             }
-            Quitting?.Invoke();
         }
 
         /// <summary>Destroys everything (DontDestroyOnLoad objects too) and forgets all state: a fresh player.</summary>

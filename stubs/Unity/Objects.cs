@@ -170,7 +170,6 @@ namespace UnityEngine
         }
 
         public static GameObject FindGameObjectWithTag(string tag) { return Active().FirstOrDefault(o => o.tag == tag); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Active().Where(o => o.tag == tag).ToArray(); }
     }
 
@@ -237,7 +236,6 @@ namespace UnityEngine
         }
 
         internal void SetEnabledRaw(bool value) { enabledValue = value; }
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
         internal virtual void OnEnabledInternal() { }
         internal virtual void OnDisabledInternal() { }
     }
@@ -274,7 +272,6 @@ namespace UnityEngine
         public Transform parent { get { return parentValue; } set { SetParent(value); } }
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
@@ -300,7 +297,6 @@ namespace UnityEngine
             parentValue = null;
         }
 
-        public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
 
         public void SetSiblingIndex(int index)
         {
@@ -310,8 +306,6 @@ namespace UnityEngine
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
         }
 
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public Vector3 position
         {
@@ -362,6 +356,5 @@ namespace UnityEngine
     {
         public Scene(string name) { this.name = name; }
         public string name { get; }
-        public bool IsValid() { return !string.IsNullOrEmpty(name); }
     }
 }

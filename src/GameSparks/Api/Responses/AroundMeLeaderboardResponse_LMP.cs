@@ -12,8 +12,5 @@ namespace GameSparks.Api.Responses
 		public GSEnumerable<_LeaderboardEntry_LMP> Data_LMP{
 			get{return new GSEnumerable<_LeaderboardEntry_LMP>(response.GetObjectList("data"), (data) => {return new _LeaderboardEntry_LMP(data);});}
 		}
-		public string LeaderboardShortCode{
-			get{return response.GetString("leaderboardShortCode");}
-		}
 	}
 }

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class PlayerDataB
+{
+    public ScriptDataB scriptData;
+}

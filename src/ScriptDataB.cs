@@ -1,0 +1,5 @@
+[System.Serializable]
+public class ScriptDataB
+{
+    public Player_Data player_Data;
+}
