@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -112,6 +113,30 @@ public class LoginTests
             Assert.True(p.WaitFor(() => Engine.ActiveScene == "Login"));
             Assert.True(InMenu(p));
             Assert.True(p.Logged("GameSparks Connected..."));
+        }
+    }
+
+    [Fact]
+    public void CancelledFacebookLoginHidesTheWaitingPanelAndStays()
+    {
+        // A variable set empty is dropped inside this process, so the cancelling user runs in a game of its own.
+        using (Player p = new Player("Splash"))
+        {
+            ProcessStartInfo game = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
+            game.ArgumentList.Add(typeof(Host).Assembly.Location);
+            game.ArgumentList.Add("Login");
+            game.Environment["HOKM_FB_USER"] = "";
+            game.Environment["HOKM_TIMESCALE"] = "20";
+            using (Process player = Process.Start(game))
+            {
+                player.StandardInput.Write("wait 3\nclick Facebook log in\nwait 2\nshow Login canvas\nquit\n");
+                player.StandardInput.Close();
+                string output = player.StandardOutput.ReadToEnd();
+                Assert.True(player.WaitForExit(30000));
+                Assert.Contains("GameSparks Connected...", output);
+                Assert.Contains("Facebook log in", output);
+                Assert.DoesNotContain("Waiting panel", output);
+            }
         }
     }
 }
