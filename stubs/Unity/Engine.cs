@@ -20,7 +20,6 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Object> destroyQueue = new List<Object>();
         static readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
-        static readonly List<(float time, Action action)> timers = new List<(float, Action)>();
         static string pendingScene;
         static AsyncOperation pendingOperation;
         static int building;
@@ -35,12 +34,9 @@ namespace UnityEngine
         public static string ActiveScene = "";
 
         public static void RegisterScene(string name, Action build) { builders[name] = build; }
-        public static bool HasScene(string name) { return builders.ContainsKey(name); }
 
         /// <summary>Thread-safe: the action runs on the main loop at the start of a later frame.</summary>
         public static void Post(Action action) { posted.Enqueue(action); }
-
-        internal static void After(float seconds, Action action) { timers.Add((Time.time + seconds, action)); }
 
         public static void Write(string line)
         {
@@ -175,11 +171,6 @@ namespace UnityEngine
             }
             // Only what was posted before this frame: an action that posts again runs next frame.
             for (int n = posted.Count; n > 0 && posted.TryDequeue(out Action action); n--) Catch(action);
-            foreach (var timer in timers.Where(t => t.time <= Time.time).ToList())
-            {
-                timers.Remove(timer);
-                Catch(timer.action);
-            }
 
             List<MonoBehaviour> live = objects.Where(o => o.activeInHierarchy && !o.isAsset)
                 .SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
@@ -280,7 +271,6 @@ namespace UnityEngine
             objects.Clear();
             coroutines.Clear();
             destroyQueue.Clear();
-            timers.Clear();
             while (posted.TryDequeue(out _)) { }
             pendingScene = null;
             pendingOperation = null;

@@ -31,7 +31,6 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
-        public static void Destroy(Object obj, float t) { Engine.After(t, () => Engine.QueueDestroy(obj)); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -94,7 +93,6 @@ namespace UnityEngine
 
         public Scene scene { get { return new Scene(Engine.ActiveScene); } }
 
-        public bool CompareTag(string other) { return tag == other; }
 
         public void SetActive(bool value)
         {
@@ -184,7 +182,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public bool CompareTag(string other) { return tag == other; }
 
         public T GetComponentInChildren<T>()
         {
@@ -341,7 +338,6 @@ namespace UnityEngine
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta = new Vector2(100f, 100f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
 
         public Vector2 anchoredPosition
         {

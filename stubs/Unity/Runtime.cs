@@ -31,7 +31,6 @@ namespace UnityEngine
         }
 
         public static bool isMobilePlatform { get { return Environment.GetEnvironmentVariable("HOKM_MOBILE") is string m && m != "" && m != "0"; } }
-        public static void Quit() { Engine.Quit(); }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }

@@ -73,7 +73,6 @@ namespace UnityEngine
                 b.anchorMin = a.anchorMin;
                 b.anchorMax = a.anchorMax;
                 b.sizeDelta = a.sizeDelta;
-                b.pivot = a.pivot;
             }
             foreach (Component c in source.components.Where(c => !(c is Transform) && !c.destroyed))
             {
