@@ -38,8 +38,6 @@ namespace GameSparks.Api.Messages
         {
             public _Participant(GSData data) : base(data) { }
             public string Id => response.GetString("id");
-            public string DisplayName => response.GetString("displayName");
-            public GSData ExternalIds => response.GetObject("externalIds");
         }
     }
 }

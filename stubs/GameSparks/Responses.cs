@@ -57,7 +57,6 @@ namespace GameSparks.Api.Responses
         public class _Player : GSTypedResponse
         {
             public _Player(GSData data) : base(data) { }
-            public string Id => response.GetString("id");
             public string DisplayName => response.GetString("displayName");
             public GSData ExternalIds => response.GetObject("externalIds");
             public bool? Online => response.GetBoolean("online");
@@ -67,7 +66,6 @@ namespace GameSparks.Api.Responses
     public class MatchDetailsResponse : GSTypedResponse
     {
         public MatchDetailsResponse(GSData data) : base(data) { }
-        public string MatchId => response.GetString("matchId");
         public GSData MatchData => response.GetObject("matchData");
         public GSEnumerable<_Player> Opponents => new GSEnumerable<_Player>(response.GetObjectList("opponents"), d => new _Player(d));
 

@@ -22,7 +22,7 @@ public static class GameScene
         GameObject game = Host.Make("GameManager", (Transform)null);
         OfflineGameManager manager = game.AddComponent<OfflineGameManager>();
         SetHUDPlayerData hud = game.AddComponent<SetHUDPlayerData>();
-        Loader(game, "Loading canvas");
+        Host.Loader(game, "Loading canvas");
 
         Tag(Host.Make("Room background", canvas, typeof(Image)), "RBG");
         GameObject normal = Host.Make("Normal room", canvas, typeof(Image)), special = Host.Make("Special room", canvas, typeof(Image));
@@ -134,16 +134,6 @@ public static class GameScene
         Host.Set(manager, "w_beforPlayerPlay", 1f);
         Host.Set(manager, "w_LoadMainScene", 3f);
         Host.Set(manager, "maxPointToWin", 50);
-    }
-
-    /// <summary>A LoaderSceneManager on holder, with its hidden loading canvas and slider.</summary>
-    public static void Loader(GameObject holder, string canvasName)
-    {
-        LoaderSceneManager loader = holder.AddComponent<LoaderSceneManager>();
-        GameObject loading = Host.Make(canvasName, (Transform)null, typeof(Canvas));
-        Host.Set(loader, "loadingSlider", Host.Make("Loading slider", loading, typeof(Slider)).GetComponent<Slider>());
-        Host.Set(loader, "loadingCanvce", loading);
-        loading.SetActive(false);
     }
 
     static GameObject Tag(GameObject go, string tag)

@@ -32,7 +32,7 @@ public static class LoginScene
         facebookLogin facebook = manager.AddComponent<facebookLogin>();
         RegistrationPlayer registration = manager.AddComponent<RegistrationPlayer>();
         NotificationPanelManager notification = manager.AddComponent<NotificationPanelManager>();
-        LoaderSceneManager loader = manager.AddComponent<LoaderSceneManager>();
+        Host.Loader(manager, "Loading canvas");
 
         GameObject register = Host.Make("Register panel", login, typeof(Image));
         Field("Display name", register, registration, "SetRDisplayName");
@@ -57,11 +57,6 @@ public static class LoginScene
         Host.Set(notification, "notificationText", Host.Label("Notification text", notificationPanel));
         notificationPanel.SetActive(false);
         Host.Set(notification, "notificationPanel", notificationPanel);
-
-        GameObject loading = Host.Make("Loading canvas", (Transform)null, typeof(Canvas));
-        Host.Set(loader, "loadingSlider", Host.Make("Loading slider", loading, typeof(Slider)).GetComponent<Slider>());
-        loading.SetActive(false);
-        Host.Set(loader, "loadingCanvce", loading);
     }
 
     /// <summary>An InputField whose onEndEdit passes its text to target.method (dynamic).</summary>

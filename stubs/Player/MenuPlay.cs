@@ -14,6 +14,6 @@ public static partial class MenuScene
         Host.Button("Offline SR", canvas, handelar, "playOffline", "SR");
         Host.Button("Online NR", canvas, handelar, "playOnline", "NR");
         Host.Button("Online SR", canvas, handelar, "playOnline", "SR");
-        GameScene.Loader(Host.Make("Play loader", canvas), "Play loading");
+        Host.Loader(Host.Make("Play loader", canvas), "Play loading");
     }
 }
