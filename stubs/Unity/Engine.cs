@@ -149,7 +149,7 @@ namespace UnityEngine
             return false;
         }
 
-        static bool Live(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.isAsset; }
+        static bool Live(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
         /// <summary>One frame of deltaTime seconds.</summary>
         public static void Step(float deltaTime)
@@ -172,8 +172,7 @@ namespace UnityEngine
             // Only what was posted before this frame: an action that posts again runs next frame.
             for (int n = posted.Count; n > 0 && posted.TryDequeue(out Action action); n--) Catch(action);
 
-            List<MonoBehaviour> live = objects.Where(o => o.activeInHierarchy && !o.isAsset)
-                .SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            MonoBehaviour[] live = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (MonoBehaviour mb in live)
                 if (!mb.started && mb.awake && Live(mb) && !Doomed(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (MonoBehaviour mb in live) if (mb.started && Live(mb)) Send(mb, "FixedUpdate");
@@ -257,7 +256,7 @@ namespace UnityEngine
         /// <summary>OnApplicationPause and OnApplicationQuit on every live script.</summary>
         public static void Quit()
         {
-            foreach (MonoBehaviour mb in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 Send(mb, "OnApplicationPause");
                 Send(mb, "OnApplicationQuit");
