@@ -226,6 +226,31 @@ public class MultiPlayerHandelar : MonoBehaviour
 
     //*********************************** Received from the match, every client the sender included
 
+    // Each turn looks for an out player when it begins. When the leaver's turn has begun already (his bid once
+    // every card is dealt, the hokm before his timer runs, a card before the trick is full), it begins again,
+    // so that the player who plays for him takes it.
+    void takeTheTurnOfTheOutPlayer(OfflineGameManager gameManager, int outID)
+    {
+        PlayerManager outPlayer = gameManager.PlayerManager[gameManager.getLocation(gameManager.PlayerGlobalID, outID)];
+        if (gameManager.currentPlayer != outID || outPlayer.myCards.Count == 0)
+        {
+            return;
+        }
+        if (gameManager.ExpectedNumberOfLmat.Count < 3)
+        {
+            if (gameManager.PlayerManager.TrueForAll(player => player.myCardsUI.Count == player.myCards.Count))
+                gameManager.startRound();
+        }
+        else if (!outPlayer.playerTimer.activeSelf)
+        {
+            gameManager.takeHokmFromPlayer();
+        }
+        else if (gameManager.floorContanueCardData.Count < 3)
+        {
+            gameManager.StartCoroutine(gameManager.startGame());
+        }
+    }
+
     void onScriptMessage(ScriptMessage message)
     {
         if (!isGameStarted)
@@ -280,7 +305,10 @@ public class MultiPlayerHandelar : MonoBehaviour
                 break;
             case "LPFC":
                 if (!isMine)
+                {
                     playersLocalOutIDs.Add((int)data.GetNumber("PID"));
+                    takeTheTurnOfTheOutPlayer(gameManager, (int)data.GetNumber("PID"));
+                }
                 break;
             case "NID":
                 SmileManager smileManager = FindObjectOfType<SmileManager>();

@@ -1179,7 +1179,7 @@ public class OfflineGameManager : MonoBehaviour
     //
 
 
-    void takeHokmFromPlayer()
+    public void takeHokmFromPlayer()
     {
         if (PlayerPrefs.GetString("Mode") == "Online")
         {
@@ -1387,7 +1387,7 @@ public class OfflineGameManager : MonoBehaviour
     //----------------- Start Game Loop
     /*  Depend on the first player this method well start the round where the CPU or Other player playing his card. 
     */
-    IEnumerator startGame()
+    public IEnumerator startGame()
     {
         print("FUN: startGame ");
 

@@ -42,6 +42,12 @@ public class OnlineTests
         client.Request("LogChallengeEventRequest", attributes.Append(("eventKey", key)).Append(("challengeInstanceId", matchId)).ToArray());
     }
 
+    /// <summary>Ali deals these cards, as global player 0 does.</summary>
+    static void Deal(string[] cards)
+    {
+        Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = cards })));
+    }
+
     /// <summary>The data of the ScriptMessages with this extCode that reached the client.</summary>
     static List<JsonObject> Got(RawClient client, string key)
     {
@@ -166,7 +172,7 @@ public class OnlineTests
         using (badr)
         {
             // Ali (global 0) deals; every hand lands at its own seat, with the opponents' names.
-            Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Deck })));
+            Deal(Deck);
             Assert.True(p.WaitFor(() => Game.PlayerManager.All(m => m.myCardsUI.Count == 10)));
             Assert.Equal(new[] { 1, 2, 0 }, Game.PlayerManager.Select(m => m.playerGlobalID));
             Assert.Equal(new[] { Deck.Skip(10).Take(10), Deck.Skip(20).Take(10), Deck.Take(10) }, Game.PlayerManager.Select(m => m.myCards.Select(c => c.cardID)));
@@ -189,10 +195,10 @@ public class OnlineTests
             Event(badr, "LPFC", ("PID", 2));
             Assert.True(p.WaitFor(() => MultiPlayerHandelar.instance.playersLocalOutIDs.Contains(2)));
             // Round 2: Me holds the lowest cards and no Has, bids 5 and takes nothing.
-            Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Weak })));
+            Deal(Weak);
             Assert.True(p.WaitFor(() => { Step(p, 5, (ali, 0)); return Text("Point (0)") == "-20"; }));
             // Round 3, dealt by Ali alone: Me bids 10 and takes every trick (twice the points).
-            Event(ali, "ShC", ("cards", JsonUtility.ToJson(new CardsContener { cardID = Deck })));
+            Deal(Deck);
             Assert.True(p.WaitFor(() => { Step(p, 10, (ali, 0)); return GameObject.Find("WinPanel")?.transform.localScale == Vector3.one; }));
             Assert.StartsWith("180 ", Points());
             Assert.Equal(Vector3.zero, GameObject.Find("LossPanel").transform.localScale);
@@ -204,6 +210,56 @@ public class OnlineTests
             Assert.Equal(MyID, (string)Got(ali, "ECH").Single()["playerId"]);
             p.Do("wait 4");
             Assert.Equal("Menu", Engine.ActiveScene);
+        }
+    }
+
+    [Fact]
+    public void APlayerWhoLeavesOnHisTurnHasHisCardPlayedAtOnceAndTheRoundGoesOn()
+    {
+        using (Player p = Online("NR"))
+        using (ali)
+        using (badr)
+        {
+            Deal(Deck);
+            Assert.True(p.WaitFor(() => { Step(p, 3, (ali, 0), (badr, 2)); return Game.ExpectedNumberOfLmat.Count == 3; }));
+            // Me leads the first trick and Ali follows; Badr's turn begins, and he leaves.
+            PlayerManager badrSeat = Game.PlayerManager[1];
+            Assert.True(p.WaitFor(() => { Step(p, 3, (ali, 0)); return Game.floorContanueCardData.Count == 2; }));
+            Assert.True(badrSeat.playerTimer.activeSelf);
+            Event(badr, "LPFC", ("PID", 2));
+            // Me, who plays after him, plays a card of his for him, and the trick and the round go on.
+            Assert.True(p.WaitFor(() => Got(ali, "ShCAPID").Any(d => (string)d["PID"] == "2")));
+            Assert.Equal(MyID, (string)Got(ali, "ShCAPID").Single(d => (string)d["PID"] == "2")["playerId"]);
+            Assert.True(p.WaitFor(() => { Step(p, 3, (ali, 0)); return Points() == "30 -20 -20"; }));
+            Assert.Empty(badrSeat.myCards);
+        }
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void APlayerWhoLeavesOnHisTurnToBidOrToNameTheHokmHasItTakenAtOnce(bool isHokmTurn)
+    {
+        using (Player p = Online("NR"))
+        using (ali)
+        using (badr)
+        {
+            Deal(Deck);
+            Assert.True(p.WaitFor(() => Game.PlayerManager.All(m => m.myCardsUI.Count == 10)));
+            Event(ali, "ENOTL", ("PLID", "0"), ("EN", "2"));
+            if (isHokmTurn)
+            {
+                // Badr bids highest, Me after him: Badr is to name the hokm.
+                Event(badr, "ENOTL", ("PLID", "2"), ("EN", "4"));
+                Assert.True(p.WaitFor(() => { Step(p, 3); return Game.ExpectedNumberOfLmat.Count == 3; }));
+            }
+            Assert.True(p.WaitFor(() => Game.currentPlayer == 2 && Game.ExpectedNumberOfLmat.Count == (isHokmTurn ? 3 : 1)));
+            Event(badr, "LPFC", ("PID", 2));
+            // Me, who plays after him, bids or names the hokm for him.
+            if (isHokmTurn)
+                Assert.True(p.WaitFor(() => Got(ali, "ShH").Any(d => (string)d["playerId"] == MyID)));
+            else
+                Assert.True(p.WaitFor(() => Got(ali, "ENOTL").Any(d => (string)d["PLID"] == "2" && (string)d["playerId"] == MyID)));
         }
     }
 }
