@@ -306,8 +306,9 @@ public class MultiPlayerHandelar : MonoBehaviour
             case "LPFC":
                 if (!isMine)
                 {
-                    playersLocalOutIDs.Add((int)data.GetNumber("PID"));
-                    takeTheTurnOfTheOutPlayer(gameManager, (int)data.GetNumber("PID"));
+                    int outID = (int)data.GetNumber("PID");
+                    playersLocalOutIDs.Add(outID);
+                    takeTheTurnOfTheOutPlayer(gameManager, outID);
                 }
                 break;
             case "NID":
