@@ -366,7 +366,8 @@ public class OfflineGameManager : MonoBehaviour
 
     void OnApplicationPause(bool pause)
     {
-        multiPlayerHandelar.sendLeavePlayerFromChalenge();
+        if (pause)
+            multiPlayerHandelar.sendLeavePlayerFromChalenge();
     }
 
     void OnApplicationQuit()
@@ -537,7 +538,7 @@ public class OfflineGameManager : MonoBehaviour
     {
         while (true)
         {
-            if (timer == timerWait)
+            if (timer >= timerWait)
             {
                timer = 0;
             }

@@ -142,10 +142,9 @@ public class SetHUDPlayerData : MonoBehaviour
                 {
 
                     ImageId = string.Empty;
-                    throw;
                 }
 
-                if (ImageId != string.Empty)
+                if (!string.IsNullOrEmpty(ImageId))
                     StartCoroutine(GetPicture(ImageId, playersImage[0]));
             }
             else
@@ -244,6 +243,7 @@ public class SetHUDPlayerData : MonoBehaviour
             yield return new WaitForSeconds(5);
             StartCoroutine(GetPicture(imageId, playerImage));
         }
+        www.Dispose();
 
         yield return null;
     }

@@ -88,7 +88,7 @@ public class SetPlayerData : MonoBehaviour
     public IEnumerator GetPicture(string imageId, Image playerImage)
     {
 
-        if (imageId != null)
+        if (!string.IsNullOrEmpty(imageId))
         {
             // get facebook image
             if (playerData.loginType == LoginType.FaceBook)
@@ -105,7 +105,9 @@ public class SetPlayerData : MonoBehaviour
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);
 
-            playerImage.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
+            if (www.error == null)
+                playerImage.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
+            www.Dispose();
 
 
         }

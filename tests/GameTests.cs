@@ -115,6 +115,8 @@ public class GameTests
             Assert.NotNull(GameObject.Find("No internet"));
             p.Do("wait 5");
             Assert.Equal("Menu", Engine.ActiveScene);
+            // The player has no Facebook id: the game asked for no picture without one.
+            Assert.Equal(0, p.Server.NotFound);
         }
     }
 

@@ -81,6 +81,11 @@ public class OnlineTests
             }
             Assert.Equal(Vector3.zero, GameObject.FindGameObjectWithTag("Slam parent (1)").transform.localScale);
 
+            // The device brings the game back from the background: the player stays in the match.
+            Engine.Pause(false);
+            p.Do("wait 1");
+            Assert.Equal("Game", Engine.ActiveScene);
+
             p.Do("click Leave");
             Assert.True(p.WaitFor(() => Engine.ActiveScene == "Menu" && Got(badr, "LPFC").Any()));
             Assert.Equal(1, (long)Got(badr, "LPFC").Single()["PID"]);

@@ -1,7 +1,8 @@
 // Stand-in for the GameSparks backend (cloud service + the game's cloud code) and for the web
 // endpoints that WWW reaches: everything in memory. Requests come one JSON object a line over TCP
 // (HOKM_GS); replies carry the same requestId; messages are pushed the same way. The web part
-// (HOKM_WEB) answers /apps/status with AppStatus and /<id>/picture with a blank PNG.
+// (HOKM_WEB) answers /apps/status with AppStatus and /<id>/picture with a blank PNG;
+// a path with no id, or any other, is not found.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -46,6 +47,9 @@ namespace GameSparksServer
         public BackendServer(string gsHostPort, string webBaseUrl) { this.gsHostPort = gsHostPort; this.webBaseUrl = webBaseUrl; }
         public int StartingCoins { get; set; } = 1000;
         public string AppStatus { get; set; } = "1";
+        int notFound;
+        /// <summary>How many web requests were answered "not found" (a picture with no id, say).</summary>
+        public int NotFound => Volatile.Read(ref notFound);
 
         public void Start()
         {
@@ -318,8 +322,8 @@ namespace GameSparksServer
                     var path = ctx.Request.Url.AbsolutePath;
                     byte[] body;
                     if (path.EndsWith("/apps/status")) { body = Encoding.UTF8.GetBytes(AppStatus ?? ""); ctx.Response.ContentType = "text/plain"; }
-                    else if (path.EndsWith("/picture")) { body = BlankPng.Value; ctx.Response.ContentType = "image/png"; }
-                    else { body = Encoding.UTF8.GetBytes("not found"); ctx.Response.StatusCode = 404; }
+                    else if (path.EndsWith("/picture") && path.Trim('/') != "picture") { body = BlankPng.Value; ctx.Response.ContentType = "image/png"; }
+                    else { body = Encoding.UTF8.GetBytes("not found"); ctx.Response.StatusCode = 404; Interlocked.Increment(ref notFound); }
                     ctx.Response.ContentLength64 = body.Length;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();

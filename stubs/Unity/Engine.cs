@@ -129,13 +129,13 @@ namespace UnityEngine
             return m;
         }
 
-        internal static void Send(Component c, string message)
+        internal static void Send(Component c, string message, bool argument = true)
         {
             MethodInfo m = Method(c.GetType(), message);
             if (m == null) return;
             Catch(() =>
             {
-                object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { true });
+                object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { argument });
                 if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
             });
         }
@@ -253,14 +253,17 @@ namespace UnityEngine
             c.gameObject.components.Remove(c);
         }
 
+        /// <summary>The device sends the application to the background (true) or brings it back (false): OnApplicationPause on every live script.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>()) Send(mb, "OnApplicationPause", paused);
+        }
+
         /// <summary>OnApplicationPause and OnApplicationQuit on every live script.</summary>
         public static void Quit()
         {
-            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
-            {
-                Send(mb, "OnApplicationPause");
-                Send(mb, "OnApplicationQuit");
-            }
+            Pause(true);
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>()) Send(mb, "OnApplicationQuit");
         }
 
         /// <summary>Destroys everything (DontDestroyOnLoad objects too) and forgets all state: a fresh player.</summary>

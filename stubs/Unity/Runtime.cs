@@ -171,7 +171,7 @@ namespace UnityEngine
             this.url = url;
             string web = Environment.GetEnvironmentVariable("HOKM_WEB");
             Uri baseUri = new Uri(string.IsNullOrEmpty(web) ? "http://127.0.0.1:7381" : web);
-            Uri target = new Uri(baseUri, new Uri(url).PathAndQuery);
+            Uri target = new Uri(baseUri.GetLeftPart(UriPartial.Authority) + new Uri(url).PathAndQuery);
             client.GetAsync(target).ContinueWith(task =>
             {
                 byte[] body = new byte[0];
