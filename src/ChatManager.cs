@@ -76,6 +76,7 @@ public class ChatManager : MonoBehaviour
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);
+            www.Dispose();
             playerImage.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
 
 
@@ -98,6 +99,8 @@ public class ChatManager : MonoBehaviour
             .SetTeamId("123")
             .SetTeamType("Chat")
             .Send((response) => {
+                if (response.HasErrors)
+                    return;
 
                 textMessage.text = string.Empty;
                 message = string.Empty;

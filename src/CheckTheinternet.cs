@@ -52,6 +52,7 @@ public class CheckTheinternet : MonoBehaviour
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);
+            www.Dispose();
             playerImage.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
         }
     }
@@ -80,7 +81,7 @@ public class CheckTheinternet : MonoBehaviour
             {
                 Notf.text = "خطأ في الاتصال بالشبكة";
                 StartCoroutine(lS());
-                
+                enabled = false;
             }
         }
     }

@@ -66,6 +66,7 @@ public class FriendsManager : MonoBehaviour
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);
+            www.Dispose();
             try
             {
                 image.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
