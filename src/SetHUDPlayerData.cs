@@ -235,15 +235,16 @@ public class SetHUDPlayerData : MonoBehaviour
         {
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);
+            www.Dispose();
             playerImage.sprite = Sprite.Create(tempPic, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2(0, 0));
         }
 
         else
         {
+            www.Dispose();
             yield return new WaitForSeconds(5);
             StartCoroutine(GetPicture(imageId, playerImage));
         }
-        www.Dispose();
 
         yield return null;
     }
