@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 using static MenuPlayer;
 
-/// <summary>The offline game from the Menu (jobs 14 and 15) and the rules it rests on.</summary>
+/// <summary>The offline game from the Menu, smiles and slams included, and the rules it rests on.</summary>
 public class GameTests
 {
     static OfflineGameManager Game { get { return OfflineGameManager.inastance; } }

@@ -9,7 +9,7 @@ using Xunit;
 using static MenuPlayer;
 
 /// <summary>
-/// The online game for three (jobs 15 and 16). This process is the player "Me" at global seat 1
+/// The online game for three, smiles and slams included. This process is the player "Me" at global seat 1
 /// (it shows its own hand at seat 0, Ali's at seat 2 and Badr's at seat 1); Ali (global 0) and Badr
 /// (global 2) are raw clients that the test plays over the wire as their game clients would.
 /// </summary>

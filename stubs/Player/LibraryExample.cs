@@ -42,7 +42,7 @@ public static class LibraryExample
         return reply;
     }
 
-    /// <summary>Job 18: a throwaway player sends custom events and reads the leaderboards they feed.</summary>
+    /// <summary>A throwaway player sends custom events and reads the leaderboards they feed.</summary>
     public static void Requests()
     {
         bool? available = null;
@@ -68,7 +68,7 @@ public static class LibraryExample
             Debug.Log("  LMP #" + entry.Rank + " " + entry.UserName + ": " + entry.Point);
     }
 
-    /// <summary>Job 19: vectors through an RTData packet.</summary>
+    /// <summary>Vectors through an RTData packet.</summary>
     public static void Vectors()
     {
         RTData data = new RTData().SetVector2(1, new Vector2(1, 2)).SetVector3(2, new Vector3(3, 4, 5)).SetVector4(3, new Vector4(6, 7, 8, 9));
@@ -76,7 +76,7 @@ public static class LibraryExample
             + "; the Vector3 read as a Vector4: " + (data.GetVector4(2)?.ToString() ?? "null"));
     }
 
-    /// <summary>Job 20: an AIManager seat gets ten cards, picks a hokm and a bid, and answers player 0's lead.</summary>
+    /// <summary>An AIManager seat gets ten cards, picks a hokm and a bid, and answers player 0's lead.</summary>
     public static AIManager Seat()
     {
         OfflineGameManager table = Table();

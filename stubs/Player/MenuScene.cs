@@ -119,7 +119,7 @@ public static partial class MenuScene
         AddPlayButtons(canvas);
     }
 
-    /// <summary>MultiPlayerHandelar and its play buttons (written with the Game scene).</summary>
+    /// <summary>MultiPlayerHandelar and its play buttons (MenuPlay.cs).</summary>
     static partial void AddPlayButtons(GameObject canvas);
 
     static T Script<T>(GameObject parent) where T : Component
