@@ -90,7 +90,7 @@ public static partial class MenuScene
         music.clip = new AudioClip("1");
         music.Play();
         SoundManager sound = Script<SoundManager>(canvas);
-        SoundMAnager mute = Script<SoundMAnager>(canvas);
+        MuteManager mute = Script<MuteManager>(canvas);
         GameObject settings = Panel("Settings", canvas);
         Host.Set(sound, "backgroundMusics", new[] { music.clip });
         Host.Set(sound, "sliderBackgroundMusic", Slider("Music slider", settings, sound, "cheangeBackgroundMusicValue"));

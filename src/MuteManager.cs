@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class SoundMAnager : MonoBehaviour
+public class MuteManager : MonoBehaviour
 {
     [SerializeField] GameObject musicMute;
     [SerializeField] GameObject soundMute;
