@@ -41,13 +41,9 @@ public class SoundManager : MonoBehaviour
         backgroundMusic.volume = backgroundMusicSlider.value;
         PlayerPrefs.SetFloat("BackgroundMusicVolume", backgroundMusicSlider.value);
     }
-    /// <summary>
-    /// Whatever slider the UI event passes in sets the effect volume, whatever the parameter is
-    /// called.
-    /// </summary>
-    public void cheangeSoundEffectValue(Slider backgroundMusicSlider)
+    public void cheangeSoundEffectValue(Slider soundEffectSlider)
     {
-        soundEffect.volume = backgroundMusicSlider.value;
-        PlayerPrefs.SetFloat("soundEffectVolume", backgroundMusicSlider.value);
+        soundEffect.volume = soundEffectSlider.value;
+        PlayerPrefs.SetFloat("soundEffectVolume", soundEffectSlider.value);
     }
 }
