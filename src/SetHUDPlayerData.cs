@@ -136,7 +136,7 @@ public class SetHUDPlayerData : MonoBehaviour
                 string ImageId;
                 try
                 {
-                    ImageId = (string)((response.ExternalIds).GetString("FB"));
+                    ImageId = response.ExternalIds.GetString("FB");
                 }
                 catch (System.Exception)
                 {
@@ -187,7 +187,7 @@ public class SetHUDPlayerData : MonoBehaviour
                         }
                         try
                         {
-                            ImageId =(player.ExternalIds.GetString("FB")).ToString();
+                            ImageId = player.ExternalIds.GetString("FB").ToString();
                         }
                         catch
                         {
@@ -200,7 +200,7 @@ public class SetHUDPlayerData : MonoBehaviour
 
                         try
                         {
-                            name = (player.DisplayName).ToString();
+                            name = player.DisplayName.ToString();
                             string[] names = name.Split(' ');
                             playersName[locaID].text = names[0];
                         }
@@ -263,9 +263,9 @@ public class SetHUDPlayerData : MonoBehaviour
 
                 GSData data = response.ScriptData;
 
-                string playerCBGID = ((((data.GetObject("player_Data").BaseData)))["playerCBGID"]).ToString();
-                string playerCCardID = ((((data.GetObject("player_Data").BaseData)))["playerCCardID"]).ToString();
-                string playerCSoundID = ((((data.GetObject("player_Data").BaseData)))["playerCSoundID"]).ToString();
+                string playerCBGID = data.GetObject("player_Data").BaseData["playerCBGID"].ToString();
+                string playerCCardID = data.GetObject("player_Data").BaseData["playerCCardID"].ToString();
+                string playerCSoundID = data.GetObject("player_Data").BaseData["playerCSoundID"].ToString();
 
                 print("playerCBGID : " + playerCBGID);
                 print("playerCCardID : " + playerCCardID);

@@ -67,21 +67,21 @@ public class SetPlayerData : MonoBehaviour
         playerCurrency1A.text = playerData.playerDataA.currency1.ToString();
         playerCurrency1B.text = playerData.playerDataA.currency1.ToString();
 
-        playerNameA.text = (playerData.playerDataA.displayName).ToString();
-        playerNameB.text = (playerData.playerDataA.displayName).ToString();
+        playerNameA.text = playerData.playerDataA.displayName.ToString();
+        playerNameB.text = playerData.playerDataA.displayName.ToString();
 
     }
     public void setMenuDataB()
     {
-        playerExperians.text = (playerData.playerDataB.scriptData.player_Data.playerEP).ToString();
-        playerLevel.text = (playerData.playerDataB.scriptData.player_Data.playerLevel).ToString();
-        playerLoss.text = (playerData.playerDataB.scriptData.player_Data.playerLoss).ToString();
-        playerPlay.text = (playerData.playerDataB.scriptData.player_Data.playerPlay).ToString();
-        playerWin.text = (playerData.playerDataB.scriptData.player_Data.playerWin).ToString();
+        playerExperians.text = playerData.playerDataB.scriptData.player_Data.playerEP.ToString();
+        playerLevel.text = playerData.playerDataB.scriptData.player_Data.playerLevel.ToString();
+        playerLoss.text = playerData.playerDataB.scriptData.player_Data.playerLoss.ToString();
+        playerPlay.text = playerData.playerDataB.scriptData.player_Data.playerPlay.ToString();
+        playerWin.text = playerData.playerDataB.scriptData.player_Data.playerWin.ToString();
 
 
-        playerStarA.text = (playerData.playerDataB.scriptData.player_Data.playerStars).ToString();
-        playerStarB.text = (playerData.playerDataB.scriptData.player_Data.playerStars).ToString();
+        playerStarA.text = playerData.playerDataB.scriptData.player_Data.playerStars.ToString();
+        playerStarB.text = playerData.playerDataB.scriptData.player_Data.playerStars.ToString();
     }
 
 

@@ -8,7 +8,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_CWALP Set_State( string value ) {
@@ -24,7 +24,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_CWALP SetChallengeInstanceId( string challengeInstanceId )
@@ -46,7 +46,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_CIC Set_message( string value ) {
@@ -62,7 +62,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_CIC SetChallengeInstanceId( string challengeInstanceId )
@@ -84,7 +84,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_ChatToAll Set_Players( GameSparks.Core.GSData value ) {
@@ -104,7 +104,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_DeductCoins Set_num( long value ) {
@@ -120,7 +120,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_DeductCoins SetChallengeInstanceId( string challengeInstanceId )
@@ -142,7 +142,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -154,7 +154,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_DLB SetChallengeInstanceId( string challengeInstanceId )
@@ -172,7 +172,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_ECH Set_STATE( long value ) {
@@ -188,7 +188,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_ECH SetChallengeInstanceId( string challengeInstanceId )
@@ -210,7 +210,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -222,7 +222,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_ER SetChallengeInstanceId( string challengeInstanceId )
@@ -240,7 +240,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -252,7 +252,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_ET SetChallengeInstanceId( string challengeInstanceId )
@@ -270,7 +270,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_ENOTL Set_PLID( string value ) {
@@ -290,7 +290,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_ENOTL SetChallengeInstanceId( string challengeInstanceId )
@@ -316,7 +316,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_PayCoins Set_num( long value ) {
@@ -332,7 +332,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_PayCoins SetChallengeInstanceId( string challengeInstanceId )
@@ -354,7 +354,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -366,7 +366,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_ILPOINT SetChallengeInstanceId( string challengeInstanceId )
@@ -384,7 +384,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -396,7 +396,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_IPG SetChallengeInstanceId( string challengeInstanceId )
@@ -414,7 +414,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -426,7 +426,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_IWPOINT SetChallengeInstanceId( string challengeInstanceId )
@@ -444,7 +444,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_GP Set_Point( long value ) {
@@ -460,7 +460,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_GP SetChallengeInstanceId( string challengeInstanceId )
@@ -482,7 +482,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_MP Set_Point( long value ) {
@@ -498,7 +498,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_MP SetChallengeInstanceId( string challengeInstanceId )
@@ -520,7 +520,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_WP Set_Point( long value ) {
@@ -536,7 +536,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_WP SetChallengeInstanceId( string challengeInstanceId )
@@ -558,7 +558,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_LCH Set_PLID( long value ) {
@@ -574,7 +574,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_LCH SetChallengeInstanceId( string challengeInstanceId )
@@ -596,7 +596,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         public LogEventRequest_LPFC Set_PID( long value ) {
@@ -612,7 +612,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_LPFC SetChallengeInstanceId( string challengeInstanceId )
@@ -634,7 +634,7 @@ namespace GameSparks.Api.Requests {
         }
 
         protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-            return new LogEventResponse( (GameSparks.Core.GSData) response );
+            return new LogEventResponse( response );
         }
 
         
@@ -646,7 +646,7 @@ namespace GameSparks.Api.Requests {
       }
   
       protected override GSTypedResponse BuildResponse( GameSparks.Core.GSObject response ) {
-        return new LogChallengeEventResponse( (GameSparks.Core.GSData) response );
+        return new LogChallengeEventResponse( response );
       }
       
       public LogChallengeEventRequest_loadPlayerData SetChallengeInstanceId( string challengeInstanceId )
