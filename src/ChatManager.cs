@@ -31,8 +31,7 @@ public class ChatManager : MonoBehaviour
         {
             if (!response.HasErrors)
             {
-                var bdat = response.ExternalIds;
-                fBId = bdat.BaseData["FB"].ToString();
+                fBId = response.ExternalIds.BaseData["FB"].ToString();
                 print("fBId" + fBId);
             }
             else
@@ -113,14 +112,6 @@ public class ChatManager : MonoBehaviour
         ScriptMessage.Listener = (message) =>
         {
             print("Resive ScriptMessage");
-            var data = message.Data;
-            var extCode = message.ExtCode;
-            var messageId = message.MessageId;
-            var notification = message.Notification;
-            var scriptData = message.ScriptData;
-            var subTitle = message.SubTitle;
-            var summary = message.Summary;
-            var title = message.Title;
 
 
         };

@@ -45,10 +45,7 @@ public class CheckTheinternet : MonoBehaviour
 
         if (imageId != null)
         {
-            string playerImageURL;
-
-            playerImageURL = "http://graph.facebook.com/" + imageId + "/picture?width=210&height=210";
-            WWW www = new WWW(playerImageURL);
+            WWW www = new WWW("http://graph.facebook.com/" + imageId + "/picture?width=210&height=210");
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);

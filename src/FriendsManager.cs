@@ -38,8 +38,7 @@ public class FriendsManager : MonoBehaviour
                 setdata.name.text = item.DisplayName;
                 StartCoroutine(GetPicture(item.ExternalIds.GetString("FB"), setdata.image));
 
-                var online = item.Online.Value;
-                if (online)
+                if (item.Online.Value)
                 {
                     setdata.online.color = Color.green;
                 }
@@ -49,9 +48,6 @@ public class FriendsManager : MonoBehaviour
                 }
             }
 
-            var scriptData = response.ScriptData;
-
-
         });
     }
 
@@ -59,10 +55,7 @@ public class FriendsManager : MonoBehaviour
     {
         if (imageId != null)
         {
-            string playerImageURL;
-
-            playerImageURL = "http://graph.facebook.com/" + imageId + "/picture?width=210&height=210";
-            WWW www = new WWW(playerImageURL);
+            WWW www = new WWW("http://graph.facebook.com/" + imageId + "/picture?width=210&height=210");
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);

@@ -86,18 +86,14 @@ public class Leaderboard : MonoBehaviour
     public Transform[] GetChildrenOfObject(Transform playersParent)
     {
 
-        Transform[] myChildren = playersParent.GetComponentsInChildren<Transform>();
-        return myChildren;
+        return playersParent.GetComponentsInChildren<Transform>();
     }
 
     private IEnumerator GetPicture(string imageId, UnityEngine.UI.Image image)
     {
         if (imageId != null)
         {
-            string playerImageURL;
-
-            playerImageURL = "http://graph.facebook.com/" + imageId + "/picture?width=210&height=210";
-            WWW www = new WWW(playerImageURL);
+            WWW www = new WWW("http://graph.facebook.com/" + imageId + "/picture?width=210&height=210");
             yield return www;
             Texture2D tempPic = new Texture2D(200, 200);
             www.LoadImageIntoTexture(tempPic);

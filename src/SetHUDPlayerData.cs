@@ -165,7 +165,6 @@ public class SetHUDPlayerData : MonoBehaviour
             {
                 if (!response.HasErrors)
                 {
-                    GSData data = response.MatchData;
                     var opponents = response.Opponents;
                     MatchDetailsResponse._Player player = null;
 
