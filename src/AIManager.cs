@@ -107,11 +107,11 @@ public class AIManager : MonoBehaviour
         }
         else
         {
-            string[] f= gameManager.floorContanueCardData[0].cardID.Split('-');
+            string[] floorCardParts = gameManager.floorContanueCardData[0].cardID.Split('-');
             for (int i = 0; i < myCards.Count; i++)
             {
                 string[] cardContinue = myCards[i].cardID.Split('-');
-                if (cardContinue[1] == f[1] )
+                if (cardContinue[1] == floorCardParts[1] )
                 {
                     myCardsAvalebleAsFloorPeper.Add(myCards[i]);
 
@@ -144,7 +144,7 @@ public class AIManager : MonoBehaviour
             }
             else
             {
-                setPaper(f[1]);
+                setPaper(floorCardParts[1]);
             }
         }
         moveCard();

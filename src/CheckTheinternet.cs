@@ -25,18 +25,18 @@ public class CheckTheinternet : MonoBehaviour
         playerData = _PlayerData.instance;
         timer = 0.0f;
         isTimer = false;
-        int item = Random.Range(0, mages.Length);
-        StartCoroutine(GetPicture(mages[item], p1Avatar));
-        p1Text.text = names[item];
+        int p1Index = Random.Range(0, mages.Length);
+        StartCoroutine(GetPicture(mages[p1Index], p1Avatar));
+        p1Text.text = names[p1Index];
 
-        int item2 = Random.Range(0, mages.Length);
+        int p2Index = Random.Range(0, mages.Length);
 
-        while (item2 == item)
+        while (p2Index == p1Index)
         {
-            item2 = Random.Range(0, mages.Length);
+            p2Index = Random.Range(0, mages.Length);
         }
-        StartCoroutine(GetPicture(mages[item2], p2Avatar));
-        p2Text.text = names[item2];
+        StartCoroutine(GetPicture(mages[p2Index], p2Avatar));
+        p2Text.text = names[p2Index];
     }
 
     private IEnumerator GetPicture(string imageId, UnityEngine.UI.Image playerImage)
@@ -77,12 +77,12 @@ public class CheckTheinternet : MonoBehaviour
             if(timer >= 30f)
             {
                 Notf.text = "خطأ في الاتصال بالشبكة";
-                StartCoroutine(lS());
+                StartCoroutine(loadMenu());
                 enabled = false;
             }
         }
     }
-    private IEnumerator lS()
+    private IEnumerator loadMenu()
     {
         yield return new WaitForSeconds(3);
         SceneManager.LoadScene("Menu");

@@ -33,8 +33,8 @@ public class FriendsManager : MonoBehaviour
             GSEnumerable<ListGameFriendsResponse._Player> friends = response.Friends;
             foreach (var item in friends)
             {
-                GameObject did = Instantiate(friendsTemblit, friendsTemblitParent);
-                SetAchievmentModelData setdata = did.GetComponent<SetAchievmentModelData>();
+                GameObject newFriend = Instantiate(friendsTemblit, friendsTemblitParent);
+                SetAchievmentModelData setdata = newFriend.GetComponent<SetAchievmentModelData>();
                 setdata.name.text = item.DisplayName;
                 StartCoroutine(GetPicture(item.ExternalIds.GetString("FB"), setdata.image));
 

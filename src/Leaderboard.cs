@@ -29,21 +29,21 @@ public class Leaderboard : MonoBehaviour
                 var data = response.Data;
                 if (shortCode == "LWP")
                 {
-                    SetWeeklyPointsAllLeaderBoardInUI(wiklyPointsParent, data);
+                    SetLeaderBoardInUI(wiklyPointsParent, data);
                 }
                 else if (shortCode == "LMP")
                 {
-                    SetWeeklyPointsAllLeaderBoardInUI(monthlyPointsParent, data);
+                    SetLeaderBoardInUI(monthlyPointsParent, data);
                 }
                 else if (shortCode == "LMG")
                 {
-                    SetWeeklyPointsAllLeaderBoardInUI(moreGiftParent, data);
+                    SetLeaderBoardInUI(moreGiftParent, data);
                 }
             });
     }
 
 
-    private void SetWeeklyPointsAllLeaderBoardInUI(Transform playersParent, GSEnumerable<LeaderboardDataResponse._LeaderboardData> data)
+    private void SetLeaderBoardInUI(Transform playersParent, GSEnumerable<LeaderboardDataResponse._LeaderboardData> data)
     {
 
        
@@ -68,12 +68,12 @@ public class Leaderboard : MonoBehaviour
         foreach (var item in data)
         {
             GameObject newPlayer = Instantiate(modelPF, playersParent);
-            SetAchievmentModelData playerData = newPlayer.GetComponent<SetAchievmentModelData>();
-            playerData.rink.text = item.Rank.ToString();
-            playerData.name.text = item.UserName.ToString();
+            SetAchievmentModelData entryData = newPlayer.GetComponent<SetAchievmentModelData>();
+            entryData.rink.text = item.Rank.ToString();
+            entryData.name.text = item.UserName.ToString();
 
-            playerData.point.text = item.JSONData["Point"].ToString();
-            StartCoroutine(GetPicture(item.ExternalIds.GetString("FB"), playerData.image));
+            entryData.point.text = item.JSONData["Point"].ToString();
+            StartCoroutine(GetPicture(item.ExternalIds.GetString("FB"), entryData.image));
             
         }
 

@@ -114,23 +114,23 @@ public class PlayerManager : MonoBehaviour
     {
         foreach (GameObject item in myCardsUI)
         {
-            string[] xing = item.GetComponent<DragCards>().cardID.Split('-');
-            if (xing[1] == "Speet") item.transform.SetSiblingIndex(0);
+            string[] cardParts = item.GetComponent<DragCards>().cardID.Split('-');
+            if (cardParts[1] == "Speet") item.transform.SetSiblingIndex(0);
         }
         foreach (GameObject item in myCardsUI)
         {
-            string[] xing = item.GetComponent<DragCards>().cardID.Split('-');
-            if (xing[1] == "Has") item.transform.SetSiblingIndex(0);
+            string[] cardParts = item.GetComponent<DragCards>().cardID.Split('-');
+            if (cardParts[1] == "Has") item.transform.SetSiblingIndex(0);
         }
         foreach (GameObject item in myCardsUI)
         {
-            string[] xing = item.GetComponent<DragCards>().cardID.Split('-');
-            if (xing[1] == "Shreua") item.transform.SetSiblingIndex(0);
+            string[] cardParts = item.GetComponent<DragCards>().cardID.Split('-');
+            if (cardParts[1] == "Shreua") item.transform.SetSiblingIndex(0);
         }
         foreach (GameObject item in myCardsUI)
         {
-            string[] xing = item.GetComponent<DragCards>().cardID.Split('-');
-            if (xing[1] == "Demon") item.transform.SetSiblingIndex(0);
+            string[] cardParts = item.GetComponent<DragCards>().cardID.Split('-');
+            if (cardParts[1] == "Demon") item.transform.SetSiblingIndex(0);
         }
     }
     public IEnumerator calculateHokm(bool isActive, bool ifAnotherPlayerIsPlayingMe)
@@ -361,11 +361,11 @@ public class PlayerManager : MonoBehaviour
             else
             {
 
-                string[] xing = gameManager.floorContanueCardData[0].cardID.Split('-');
+                string[] floorCardParts = gameManager.floorContanueCardData[0].cardID.Split('-');
                 for (int i = 0; i < myCards.Count; i++)
                 {
-                    string[] king = myCards[i].cardID.Split('-');
-                    if (king[1] == xing[1])
+                    string[] cardParts = myCards[i].cardID.Split('-');
+                    if (cardParts[1] == floorCardParts[1])
                     {
                         myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                     }
@@ -376,8 +376,8 @@ public class PlayerManager : MonoBehaviour
                     print("send without first paper");
                     for (int i = 0; i < myCards.Count; i++)
                     {
-                        string[] king = myCards[i].cardID.Split('-');
-                        if (king[1] == gameManager.Hokm)
+                        string[] cardParts = myCards[i].cardID.Split('-');
+                        if (cardParts[1] == gameManager.Hokm)
                         {
                             myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                         }
@@ -385,8 +385,8 @@ public class PlayerManager : MonoBehaviour
                     if (myCardsAvalebleAsFloorPeperAI.Count == 0)
                     {
                         print("send random paper");
-                        int iv = Random.Range(0, myCards.Count);
-                        gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[iv].cardID, playerGlobalID);
+                        int ranCardID = Random.Range(0, myCards.Count);
+                        gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[ranCardID].cardID, playerGlobalID);
                     }
                     else
                     {
@@ -397,7 +397,7 @@ public class PlayerManager : MonoBehaviour
                 else
                 {
                     print("send withme first paper");
-                    setPaper(xing[1], true);
+                    setPaper(floorCardParts[1], true);
 
                 }
             }
@@ -471,11 +471,11 @@ public class PlayerManager : MonoBehaviour
             else
             {
 
-                string[] xing = gameManager.floorContanueCardData[0].cardID.Split('-');
+                string[] floorCardParts = gameManager.floorContanueCardData[0].cardID.Split('-');
                 for (int i = 0; i < myCards.Count; i++)
                 {
-                    string[] king = myCards[i].cardID.Split('-');
-                    if (king[1] == xing[1])
+                    string[] cardParts = myCards[i].cardID.Split('-');
+                    if (cardParts[1] == floorCardParts[1])
                     {
                         myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                     }
@@ -485,19 +485,19 @@ public class PlayerManager : MonoBehaviour
                 {
                     for (int i = 0; i < myCards.Count; i++)
                     {
-                        string[] king = myCards[i].cardID.Split('-');
-                        if (king[1] == gameManager.Hokm)
+                        string[] cardParts = myCards[i].cardID.Split('-');
+                        if (cardParts[1] == gameManager.Hokm)
                         {
                             myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                         }
                     }
                     if (myCardsAvalebleAsFloorPeperAI.Count == 0)
                     {
-                        int iv = Random.Range(0, myCardsUI.Count);
-                        gameManager.setFloorCards(playerLocalID, myCards[iv].cardID);
-                        Destroy(myCardsUI[iv]);
-                        myCardsUI.Remove(myCardsUI[iv]);
-                        myCards.RemoveAt(iv);
+                        int ranCardID = Random.Range(0, myCardsUI.Count);
+                        gameManager.setFloorCards(playerLocalID, myCards[ranCardID].cardID);
+                        Destroy(myCardsUI[ranCardID]);
+                        myCardsUI.Remove(myCardsUI[ranCardID]);
+                        myCards.RemoveAt(ranCardID);
                     }
                     else
                     {
@@ -506,7 +506,7 @@ public class PlayerManager : MonoBehaviour
                 }
                 else
                 {
-                    setPaper(xing[1], false);
+                    setPaper(floorCardParts[1], false);
                 }
             }
 
@@ -519,10 +519,10 @@ public class PlayerManager : MonoBehaviour
         else
         if (playerMode == PlayerMode.Lisener)
         {
-            int iv = Random.Range(0, myCardsUI.Count);
+            int ranCardID = Random.Range(0, myCardsUI.Count);
             gameManager.setFloorCards(sendPlayerID, listenerCardID);
-            Destroy(myCardsUI[iv]);
-            myCardsUI.Remove(myCardsUI[iv]);
+            Destroy(myCardsUI[ranCardID]);
+            myCardsUI.Remove(myCardsUI[ranCardID]);
             int removingIndex = -1;
             for (int i = 0; i < myCards.Count; i++)
             {
@@ -572,21 +572,21 @@ public class PlayerManager : MonoBehaviour
                 if (gameManager.floorContanueCardData.Count == 0)
                 {
                     print("ManualAI 1");
-                    int iv = Random.Range(0, myCardsUI.Count);
-                    gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[iv].cardID, gameManager.PlayerGlobalID);
-                    gameManager.setFloorCards(gameManager.PlayerGlobalID, myCards[iv].cardID);
-                    Destroy(myCardsUI[iv]);
-                    myCardsUI.Remove(myCardsUI[iv]);
-                    myCards.RemoveAt(iv);
+                    int ranCardID = Random.Range(0, myCardsUI.Count);
+                    gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[ranCardID].cardID, gameManager.PlayerGlobalID);
+                    gameManager.setFloorCards(gameManager.PlayerGlobalID, myCards[ranCardID].cardID);
+                    Destroy(myCardsUI[ranCardID]);
+                    myCardsUI.Remove(myCardsUI[ranCardID]);
+                    myCards.RemoveAt(ranCardID);
                 }
                 else
                 {
                     print("ManualAI 1");
-                    string[] xing = gameManager.floorContanueCardData[0].cardID.Split('-');
+                    string[] floorCardParts = gameManager.floorContanueCardData[0].cardID.Split('-');
                     for (int i = 0; i < myCards.Count; i++)
                     {
-                        string[] king = myCards[i].cardID.Split('-');
-                        if (king[1] == xing[1])
+                        string[] cardParts = myCards[i].cardID.Split('-');
+                        if (cardParts[1] == floorCardParts[1])
                         {
                             myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                         }
@@ -596,20 +596,20 @@ public class PlayerManager : MonoBehaviour
                     {
                         for (int i = 0; i < myCards.Count; i++)
                         {
-                            string[] king = myCards[i].cardID.Split('-');
-                            if (king[1] == gameManager.Hokm)
+                            string[] cardParts = myCards[i].cardID.Split('-');
+                            if (cardParts[1] == gameManager.Hokm)
                             {
                                 myCardsAvalebleAsFloorPeperAI.Add(myCards[i]);
                             }
                         }
                         if (myCardsAvalebleAsFloorPeperAI.Count == 0)
                         {
-                            int iv = Random.Range(0, myCardsUI.Count);
-                            gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[iv].cardID, gameManager.PlayerGlobalID);
-                            gameManager.setFloorCards(gameManager.PlayerGlobalID, myCards[iv].cardID);
-                            Destroy(myCardsUI[iv]);
-                            myCardsUI.Remove(myCardsUI[iv]);
-                            myCards.RemoveAt(iv);
+                            int ranCardID = Random.Range(0, myCardsUI.Count);
+                            gameManager.MultiPlayerHandelar.sendPlayerIDAndCardID(myCards[ranCardID].cardID, gameManager.PlayerGlobalID);
+                            gameManager.setFloorCards(gameManager.PlayerGlobalID, myCards[ranCardID].cardID);
+                            Destroy(myCardsUI[ranCardID]);
+                            myCardsUI.Remove(myCardsUI[ranCardID]);
+                            myCards.RemoveAt(ranCardID);
                         }
                         else
                         {
@@ -618,7 +618,7 @@ public class PlayerManager : MonoBehaviour
                     }
                     else
                     {
-                        setPaper(xing[1], false);
+                        setPaper(floorCardParts[1], false);
                     }
                 }
 
@@ -860,11 +860,11 @@ public class PlayerManager : MonoBehaviour
         }
         else
         {
-            string[] xing = gameManager.floorContanueCardData[0].cardID.Split('-');
+            string[] floorCardParts = gameManager.floorContanueCardData[0].cardID.Split('-');
             for (int i = 0; i < myCards.Count; i++)
             {
-                string[] king = myCards[i].cardID.Split('-');
-                if (king[1] == xing[1])
+                string[] cardParts = myCards[i].cardID.Split('-');
+                if (cardParts[1] == floorCardParts[1])
                 {
                     myCardsAvalebleAsFloorPeper.Add(myCardsUI[i]);
                 }
@@ -874,8 +874,8 @@ public class PlayerManager : MonoBehaviour
             {
                 for (int i = 0; i < myCards.Count; i++)
                 {
-                    string[] king = myCards[i].cardID.Split('-');
-                    if (king[1] == gameManager.Hokm)
+                    string[] cardParts = myCards[i].cardID.Split('-');
+                    if (cardParts[1] == gameManager.Hokm)
                     {
                         myCardsAvalebleAsFloorPeper.Add(myCardsUI[i]);
                     }
