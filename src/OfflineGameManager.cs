@@ -2080,7 +2080,7 @@ public class OfflineGameManager : MonoBehaviour
 
 
                 }
-                else if (hokm == "Demon" && hokm == "Demon")
+                else if (hokm == "Demon")
                 {
 
                     if (Demon.IndexOf(floorContanueCardData[0].cardID) < Demon.IndexOf(floorContanueCardData[1].cardID))

@@ -30,7 +30,7 @@ public class RestCards : MonoBehaviour
         int childCount = child.Length;
         for (int i = 1; i < childCount; i++)
         {
-            child[i].DORotate(new Vector3(0, 00, 0), 0.5f);
+            child[i].DORotate(new Vector3(0, 0, 0), 0.5f);
         }
 
         float rotationlAngle = -(iangl * (childCount - 1) / 2);
@@ -41,7 +41,7 @@ public class RestCards : MonoBehaviour
         }
         for (int i = childCount - 1; i > 0; i--)
         {
-            child[i].DORotate(new Vector3(0, 00, rotationlAngle), 0.5f);
+            child[i].DORotate(new Vector3(0, 0, rotationlAngle), 0.5f);
             rotationlAngle += iangl;
         }
 
