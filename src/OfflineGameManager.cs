@@ -1953,7 +1953,7 @@ public class OfflineGameManager : MonoBehaviour
                 floorContanueCardData.Add(floorContanueCard);
                 floorContanueCardTemblet.Add(clone);
                 StartCoroutine(calculateFloorPaper());
-                StartCoroutine(dGameObject(clone));
+                StartCoroutine(showFloorCard(clone));
                 return floorCardPosition.gameObject;
             }
 
@@ -1961,7 +1961,7 @@ public class OfflineGameManager : MonoBehaviour
         return new GameObject("test");
     }
 
-    IEnumerator dGameObject(GameObject clone)
+    IEnumerator showFloorCard(GameObject clone)
     {
         yield return new WaitForSeconds(0.5f);
         clone.transform.localScale = Vector3.one;

@@ -47,13 +47,13 @@ public class SmileManager : MonoBehaviour
         else if (PlayerPrefs.GetString("Mode") == "Online")
             e_SendNotification(0, smileID, string.Empty);
     }
-    public void activeSlam(string smileID)
+    public void activeSlam(string slamText)
     {
         if (PlayerPrefs.GetString("Mode") == "Offline")
-            StartCoroutine(iActiveSlam(smileID, 0));
+            StartCoroutine(iActiveSlam(slamText, 0));
 
         else if (PlayerPrefs.GetString("Mode") == "Online")
-            e_SendNotification(1, 0, smileID);
+            e_SendNotification(1, 0, slamText);
 
     }
     #endregion
